@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class _Waffe_afterexplode2Shotgun : MonoBehaviour
+{
+	private float explodeFader;
+
+	private Color EXPcolor;
+
+	public _Waffe_afterexplode2Shotgun()
+	{
+		explodeFader = 1f;
+	}
+
+	public virtual void Awake()
+	{
+		EXPcolor = renderer.material.GetColor("_TintColor");
+		explodeFader = EXPcolor.a;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		if (!(this.transform.position.y >= (float)100))
+		{
+			explodeFader -= 0.002f;
+			if (!(explodeFader > (float)0))
+			{
+				UnityEngine.Object.Destroy(this.transform.parent.gameObject);
+			}
+			EXPcolor.a = explodeFader;
+			renderer.material.SetColor("_TintColor", EXPcolor);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class _Waffe_exploderFlames : MonoBehaviour
+{
+	public _Waffe_exploderFlames()
+	{
+	}
+
+	public virtual void Awake()
+	{
+		if (this.transform.parent.transform.name == "ExploderFlames")
+		{
+			int num = 1000;
+			Vector3 position = transform.parent.transform.position;
+			float num2 = (position.y = (float)num);
+			Vector3 vector2 = (transform.parent.transform.position = position);
+		}
+		if (this.transform.parent.transform.name != "ExploderFlames")
+		{
+			transform.localPosition = new Vector3(UnityEngine.Random.Range((float)(-1), (float)1), UnityEngine.Random.Range((float)(-1), (float)1), 0f);
+		}
+		if (this.transform.parent.transform.name != "ExploderFlames")
+		{
+			GameObject gameObject = this.gameObject;
+			Hashtable hashtable = (Hashtable)new Hash();
+			hashtable.Add("x", UnityEngine.Random.Range((float)(-5), (float)5));
+			hashtable.Add("y", UnityEngine.Random.Range((float)(-5), (float)5));
+			hashtable.Add("z", UnityEngine.Random.Range((float)3, (float)6));
+			hashtable.Add("islocal", true);
+			hashtable.Add("oncomplete", "killit");
+			hashtable.Add("easetype", "easeOutCubic");
+			hashtable.Add("time", 0.7f);
+			iTween.MoveTo(gameObject, hashtable);
+			GameObject gameObject2 = this.gameObject;
+			Hashtable hashtable2 = (Hashtable)new Hash();
+			hashtable2.Add("x", 0.01f);
+			hashtable2.Add("y", 0.01f);
+			hashtable2.Add("z", 0.01f);
+			hashtable2.Add("islocal", true);
+			hashtable2.Add("easetype", "easeOutCubic");
+			hashtable2.Add("time", 0.7f);
+			iTween.ScaleTo(gameObject2, hashtable2);
+		}
+	}
+
+	public virtual void killit()
+	{
+		UnityEngine.Object.Destroy(this.gameObject);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

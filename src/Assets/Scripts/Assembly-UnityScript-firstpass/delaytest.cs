@@ -1,0 +1,49 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class delaytest : MonoBehaviour
+{
+	private float AA;
+
+	private Vector3 newPos;
+
+	private Transform MainCam;
+
+	public virtual void Awake()
+	{
+		MainCam = GameObject.Find("Player1").transform;
+	}
+
+	public virtual void Update()
+	{
+		AA += Time.deltaTime;
+		if (!(AA < 0.1f))
+		{
+			AA = 0f;
+			newPos = MainCam.transform.position;
+		}
+	}
+
+	public virtual void FixedUpdate()
+	{
+		GameObject gameObject = this.gameObject;
+		Hashtable hashtable = (Hashtable)new Hash();
+		hashtable.Add("x", newPos.x);
+		hashtable.Add("z", newPos.z);
+		hashtable.Add("time", 0.5f);
+		iTween.MoveUpdate(gameObject, hashtable);
+		GameObject gameObject2 = this.gameObject;
+		Hashtable hashtable2 = (Hashtable)new Hash();
+		hashtable2.Add("y", newPos.y);
+		hashtable2.Add("time", 0.5f);
+		iTween.MoveUpdate(gameObject2, hashtable2);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class WaffenModelFollower : MonoBehaviour 
+{
+	
+	private Camera MainCam;
+
+    public void Awake()
+	{
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+[System.Serializable]
+public class _Waffe_RailgunFlames : MonoBehaviour
+{
+	Transform RailgunProj; 
+	int GO;
+
+
+    public _Waffe_RailgunFlames () {}
+
+    public virtual void  Awake (){
+		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = MainMatchmaker.MyColor/2;
+		Color red = ((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor;
+		var ying = 1;
+		red.a = ying;
+		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = red;
+
+		RailgunProj = transform.parent.transform;
+		if(RailgunProj.name != "RailgunProj"){GO = 1;}
+	}
+	
+    public virtual void  Start (){
+		if(GO == 1){
+			transform.LookAt(GameObject.Find("groundcoll").transform);
+			((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).Play();	}	
+	}
+
+    public virtual void Main() {}
+}
