@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class Scoreboard : MonoBehaviour {
-	private FenratoSC Fenrato;
+	private XavierSC Fenrato;
 	public Font font;
 	public Color colorB;
 	public Color colorW;
@@ -61,7 +61,7 @@ public class Scoreboard : MonoBehaviour {
 	
 	
 	public void Start(){
-		Fenrato = (FenratoSC) GameObject.Find("PlayerName").GetComponent(typeof(FenratoSC));
+		Fenrato = (XavierSC) GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
 		Fenrato.numb=0;
 		Fenrato.PlayerCount=1;
 		Fenrato.Player1Name = "none";

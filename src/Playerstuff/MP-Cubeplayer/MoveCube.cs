@@ -478,13 +478,13 @@ public class MoveCube : MonoBehaviour
 		}
 		else
 		{
-			if (MainMatchmaker.Spectate == 1)
+			if (Xavier.Spectate == 1)
 			{
 				Vector3 position = transform.position;
 				position.y = 2000f;
 				transform.position = position;
 			}
-			if (IsDeath == 2 && MainMatchmaker.Spectate != 1)
+			if (IsDeath == 2 && Xavier.Spectate != 1)
 			{
 				Vector3 position2 = transform.position;
 				position2.y = 1100f;
@@ -677,7 +677,7 @@ public class MoveCube : MonoBehaviour
 			dummyPos.y = Mathf.Lerp(dummyPos.y, smootherPos.y, 12f * Time.deltaTime);
 			dummyPos.z = Mathf.Lerp(dummyPos.z, smootherPos.z, 12f * Time.deltaTime);
 			EnemyDummy.transform.position = dummyPos;
-			if (MainMatchmaker.MatchFinishShow == 1f && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] != gameObject.name)
+			if (Xavier.MatchFinishShow == 1f && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] != gameObject.name)
 			{
 				if (MyRagdoll != null)
 				{
@@ -693,14 +693,14 @@ public class MoveCube : MonoBehaviour
 				}
 				ok = 1;
 			}
-			if (MainMatchmaker.MatchFinishShow == 1f && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] == gameObject.name)
+			if (Xavier.MatchFinishShow == 1f && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] == gameObject.name)
 			{
 				SpawnParticles = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spawnparticles"), transform.position, Quaternion.Euler(0f, 0f, 0f));
 				((ParticleSystem)SpawnParticles.gameObject.GetComponent(typeof(ParticleSystem))).startColor = gameObject.renderer.material.color + new Color(0f, 0f, 0f, 1f);
 				((ParticleSystem)SpawnParticles.gameObject.GetComponent(typeof(ParticleSystem))).Play();
 				ok = 1;
 			}
-			if (MainMatchmaker.MatchFinishShow == 1f)
+			if (Xavier.MatchFinishShow == 1f)
 			{
 				EnemyDummy.transform.position = new Vector3(0f, -9999f, 0f);
 			}
@@ -715,7 +715,7 @@ public class MoveCube : MonoBehaviour
 			ScriptOtherRigidbody.DontDestroy = 1;
 			DontDestroyRigidbody = 2;
 		}
-		if (MainMatchmaker.Spectate == 1)
+		if (Xavier.Spectate == 1)
 		{
 			Vector3 specPos = transform.position;
 			specPos.y = 2000f;
@@ -749,7 +749,7 @@ public class MoveCube : MonoBehaviour
 		}
 		if (IsDeath == 2)
 		{
-			if (Xavier.MatchFinish == 0 && MainMatchmaker.Spectate != 1)
+			if (Xavier.MatchFinish == 0 && Xavier.Spectate != 1)
 			{
 				Spawntime -= Time.deltaTime;
 			}

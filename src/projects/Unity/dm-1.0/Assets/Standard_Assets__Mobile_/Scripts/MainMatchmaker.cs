@@ -6,7 +6,7 @@ using UnityEngine;
 [Serializable]
 public class MainMatchmaker : MonoBehaviour
 {
-	private FenratoSC Fenrato;
+	private XavierSC Fenrato;
 
 	private GameObject MoveCube;
 
@@ -182,7 +182,7 @@ public class MainMatchmaker : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Fenrato = (FenratoSC)GameObject.Find("PlayerName").GetComponent(typeof(FenratoSC));
+		Fenrato = (XavierSC)GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
 		Fenrato.Pname = "anon";
 		Fenrato.numb_MM = 0;
 		Fenrato.ScoreboardUpdateRate = 0f;
@@ -1106,6 +1106,7 @@ public class MainMatchmaker : MonoBehaviour
 		else
 		{
 			Application.LoadLevel(PhotonNetwork.room.customProperties["levelName"].ToString());
+			if (PhotonNetwork.room.customProperties["InWarmup"].ToString() == "0") { Fenrato.Spectate = 1; }
 		}
 		Application.LoadLevelAdditive("PlayerPrefab");
 		MoveCube = PhotonNetwork.Instantiate("MoveCube", new Vector3(0f, -100f, 0f), Quaternion.identity, 0);

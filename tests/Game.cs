@@ -1,0 +1,42 @@
+// The tests' way into the game: a fresh world with the example's scenes, START built behind the site lock
+// (its KongSiteLock destroyed before the first frame, as DESIGN.md asks of tests and tries).
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+static class Game
+{
+	public static void StartMenu(bool keepPlayerPrefs = false)
+	{
+		Host.Reset(keepPlayerPrefs);
+		Scenes.Register();
+		Application.LoadLevel("START");
+		Object.Destroy(GameObject.Find("Menu").GetComponent<KongSiteLock>());
+	}
+
+	public static T Get<T>(string objectName) where T : Component
+	{
+		return GameObject.Find(objectName).GetComponent<T>();
+	}
+
+	// Steps frames until the condition holds; false when it doesn't within the seconds given.
+	public static bool Until(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0f; t < seconds; t += Host.FixedDelta)
+		{
+			if (condition())
+			{
+				return true;
+			}
+			Host.Step();
+		}
+		return condition();
+	}
+
+	public static void Click(string text)
+	{
+		Host.Item item = Host.Drawn.Find(delegate (Host.Item i) { return i.Kind == "Button" && i.Text == text; });
+		Host.Click(item.Rect.x + 1f, item.Rect.y + 1f);
+		Host.Step();
+	}
+}
