@@ -40,3 +40,19 @@ static class Game
 		Host.Step();
 	}
 }
+
+static class Play
+{
+	// The menu after its server list: regions measured, US chosen, PLAY! clicked; returns once the map
+	// and the local player are in (job 2's path).
+	public static void Ranked()
+	{
+		Game.StartMenu();
+		MainMatchmaker.getServerDatas = 7;
+		MainSettings.GoPlayerCounts = 1;
+		MainSettings.ServerToConnect = "US";
+		Host.Step();
+		Game.Click("PLAY!");
+		Game.Until(delegate { return GameObject.Find("Player1") != null && GameObject.Find(PhotonNetwork.player.ID.ToString()) != null; }, 3f);
+	}
+}

@@ -71,6 +71,12 @@ public class PhotonClient
 	// The RPCs that reached this client, in order (its own All and MasterClient-when-master ones included).
 	public List<RpcCall> Received { get; private set; }
 
+	// The network's round trip from the local client to a region server, in ms (0 unless set).
+	public static void SetLatency(string server, int ms)
+	{
+		PhotonCloud.Server(server).latency = ms;
+	}
+
 	// A client in the lobby of a region server (counted by PhotonNetwork.countOfPlayers there).
 	public static PhotonClient Connect(string server, string playerName)
 	{

@@ -118,6 +118,9 @@ internal class PhotonServer
 {
 	internal readonly List<Room> rooms = new List<Room>();
 
+	// The network's round trip to this server, in ms, as the host set it (PhotonClient.SetLatency).
+	internal int latency;
+
 	// The other clients connected to this server (the local client is not among them).
 	internal readonly List<PhotonClient> clients = new List<PhotonClient>();
 

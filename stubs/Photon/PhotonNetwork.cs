@@ -194,7 +194,7 @@ public static class PhotonNetwork
 		}
 	}
 
-	// Measured round trip to the in-process server, in ms (0 when not connected).
+	// Measured round trip to the in-process server, in ms, plus the network's latency to it (0 when not connected).
 	public static int GetPing()
 	{
 		if (state != PeerState.JoinedLobby && state != PeerState.Joined)
@@ -202,9 +202,9 @@ public static class PhotonNetwork
 			return 0;
 		}
 		Stopwatch watch = Stopwatch.StartNew();
-		PhotonCloud.Server(serverHost);
+		PhotonServer server = PhotonCloud.Server(serverHost);
 		watch.Stop();
-		return (int)Math.Round(watch.Elapsed.TotalMilliseconds);
+		return server.latency + (int)Math.Round(watch.Elapsed.TotalMilliseconds);
 	}
 
 	public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, int group)
