@@ -128,6 +128,7 @@ public static class Scenes
 	{
 		GameObject player = Obj("Player1", null, typeof(Player), typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource), typeof(dontGothorugh)).At(0f, 1f, 0f).Layer(IgnoreRaycast);
 		player.GetComponent<Player>().jump = Clip(0.3f);
+		player.GetComponent<Rigidbody>().useGravity = false;
 		Obj("groundcoll", player, typeof(groundcoll_script));
 
 		GameObject cam = Obj("Main Camera", null, typeof(Cam), typeof(Camera), typeof(AudioSource)).At(0f, 1.45f, 0f);

@@ -8,9 +8,27 @@ static class Game
 {
 	public static void StartMenu(bool keepPlayerPrefs = false)
 	{
+		Fresh(keepPlayerPrefs);
+		OpenMenu();
+	}
+
+	// A fresh world with the example's scenes registered, before START (a test may set the page here).
+	public static void Fresh(bool keepPlayerPrefs = false)
+	{
 		Host.Reset(keepPlayerPrefs);
 		Scenes.Register();
+	}
+
+	public static void OpenMenu()
+	{
 		Application.LoadLevel("START");
+		Unlock();
+	}
+
+	// START loaded again (after the credits or a disconnect) carries a new KongSiteLock: tests remove it
+	// before its first frame.
+	public static void Unlock()
+	{
 		Object.Destroy(GameObject.Find("Menu").GetComponent<KongSiteLock>());
 	}
 
@@ -36,7 +54,7 @@ static class Game
 	public static void Click(string text)
 	{
 		Host.Item item = Host.Drawn.Find(delegate (Host.Item i) { return i.Kind == "Button" && i.Text == text; });
-		Host.Click(item.Rect.x + 1f, item.Rect.y + 1f);
+		Host.Click(item.Rect.x + item.Rect.width / 2f, item.Rect.y + item.Rect.height / 2f);
 		Host.Step();
 	}
 }

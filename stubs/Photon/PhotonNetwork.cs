@@ -9,7 +9,8 @@ public enum PeerState
 	PeerCreated,
 	Connecting,
 	JoinedLobby,
-	Joined
+	Joined,
+	Disconnecting
 }
 
 public enum PhotonTargets
@@ -93,25 +94,32 @@ public static class PhotonNetwork
 		return true;
 	}
 
+	// Answers not yet delivered are dropped; when it was connected, the room is left and
+	// OnDisconnectedFromPhoton arrives on a following frame (until then the room stays, as in PUN).
 	public static void Disconnect()
 	{
-		if (state == PeerState.PeerCreated)
+		if (state == PeerState.PeerCreated || state == PeerState.Disconnecting)
 		{
 			return;
 		}
-		if (localRoom != null)
-		{
-			localRoom.Remove(player);
-			localRoom = null;
-		}
-		// PUN cleans up on leaving a room: every network-instantiated object goes here.
-		PhotonCloud.DestroyInstantiated(null);
-		state = PeerState.PeerCreated;
-		serverHost = null;
+		bool wasConnected = state != PeerState.Connecting;
 		PhotonCloud.Cut();
+		state = PeerState.Disconnecting;
 		PhotonCloud.Post(delegate
 		{
-			Host.Broadcast("OnDisconnectedFromPhoton");
+			if (localRoom != null)
+			{
+				localRoom.Remove(player);
+				localRoom = null;
+			}
+			// PUN cleans up on leaving a room: every network-instantiated object goes here.
+			PhotonCloud.DestroyInstantiated(null);
+			state = PeerState.PeerCreated;
+			serverHost = null;
+			if (wasConnected)
+			{
+				Host.Broadcast("OnDisconnectedFromPhoton");
+			}
 		});
 	}
 

@@ -127,6 +127,8 @@ namespace UnityEngine
 
 		public float mass = 1f;
 
+		public bool useGravity = true;
+
 		public void AddForce(Vector3 force)
 		{
 			velocity += force / mass * World.fixedDelta;

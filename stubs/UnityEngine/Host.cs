@@ -24,6 +24,7 @@ namespace UnityEngine
 		{
 			public KeyCode key;
 			public char character;
+			public bool mouse;
 			public int button;
 			public Vector2 position;
 			public bool release;
@@ -105,6 +106,7 @@ namespace UnityEngine
 		public static void Click(float x, float y, int button = 0)
 		{
 			Input input = new Input();
+			input.mouse = true;
 			input.button = button;
 			input.position = new Vector2(x, y);
 			World.Click(input);

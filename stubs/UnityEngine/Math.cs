@@ -297,15 +297,6 @@ namespace UnityEngine
 			}
 		}
 
-		public float this[int row, int column]
-		{
-			get
-			{
-				float[] a = ToArray();
-				return a[row + column * 4];
-			}
-		}
-
 		float[] ToArray()
 		{
 			return new float[] { m00, m10, m20, m30, m01, m11, m21, m31, m02, m12, m22, m32, m03, m13, m23, m33 };

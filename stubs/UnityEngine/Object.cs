@@ -235,11 +235,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
 
-		public void SendMessage(string methodName, object value)
-		{
-			go.SendMessage(methodName, value);
-		}
-
 		// A clone for Instantiate: engine components copy their state; Renderer and Animation deepen it.
 		internal virtual Component CloneFor(GameObject target)
 		{

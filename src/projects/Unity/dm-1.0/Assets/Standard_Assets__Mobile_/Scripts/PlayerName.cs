@@ -6,7 +6,7 @@ public class PlayerName : MonoBehaviour
 	[System.NonSerialized]
 	public static string Name = "Guest";
 
-	public void Start()
+	public void Awake()
 	{
 		Application.ExternalEval("if(typeof(kongregateUnitySupport) != 'undefined'){ kongregateUnitySupport.initAPI('" + gameObject.name + "', 'OnKongregateAPILoaded'); };");
 	}
