@@ -61,16 +61,27 @@ static class Game
 
 static class Play
 {
-	// The menu after its server list: regions measured, US chosen, PLAY! clicked; returns once the map
-	// and the local player are in (job 2's path).
+	// The opened menu with its server list done (job 1's test covers that path) and the region chosen.
+	public static void ServerListDone(string region = "US")
+	{
+		MainMatchmaker.getServerDatas = 7;
+		MainSettings.GoPlayerCounts = 1;
+		MainSettings.ServerToConnect = region;
+		Host.Step();
+	}
+
+	// PLAY! clicked; true once the map and the local player are in (job 2's path).
+	public static bool Join()
+	{
+		Game.Click("PLAY!");
+		return Game.Until(delegate { return GameObject.Find("Player1") != null && GameObject.Find(PhotonNetwork.player.ID.ToString()) != null; }, 3f);
+	}
+
+	// A ranked game on US, alone in warmup.
 	public static void Ranked()
 	{
 		Game.StartMenu();
-		MainMatchmaker.getServerDatas = 7;
-		MainSettings.GoPlayerCounts = 1;
-		MainSettings.ServerToConnect = "US";
-		Host.Step();
-		Game.Click("PLAY!");
-		Game.Until(delegate { return GameObject.Find("Player1") != null && GameObject.Find(PhotonNetwork.player.ID.ToString()) != null; }, 3f);
+		ServerListDone();
+		Join();
 	}
 }

@@ -29,10 +29,7 @@ public class MatchTests
 	{
 		Game.StartMenu();
 		PhotonClient m = PhotonClient.Join(US, "Held", "1,1,0,0," + master, roomProperties);
-		MainMatchmaker.getServerDatas = 7;
-		MainSettings.GoPlayerCounts = 1;
-		MainSettings.ServerToConnect = "US";
-		Host.Step();
+		Play.ServerListDone();
 		Game.Click("PLAY!");
 		Await("Player1");
 		Await("2");

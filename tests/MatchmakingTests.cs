@@ -14,10 +14,7 @@ public class MatchmakingTests
 	static void Menu(string region)
 	{
 		Game.StartMenu();
-		MainMatchmaker.getServerDatas = 7;
-		MainSettings.GoPlayerCounts = 1;
-		MainSettings.ServerToConnect = region;
-		Host.Step();
+		Play.ServerListDone(region);
 	}
 
 	static Rect Drawn(string kind, string text)
@@ -57,11 +54,6 @@ public class MatchmakingTests
 		PhotonClient c = PhotonClient.Join(server, room, "x", Map(level));
 		c.Player.name = c.ID + ",1,0,0,Bob";
 		return c;
-	}
-
-	static bool InGame()
-	{
-		return GameObject.Find("Player1") != null && PhotonNetwork.room != null && GameObject.Find(PhotonNetwork.player.ID.ToString()) != null;
 	}
 
 	[Fact]
@@ -134,8 +126,7 @@ public class MatchmakingTests
 		Other(JP, "closed", "DM-RoomV4").Room.open = false;
 		Other(JP, "hidden", "DM-RoomV4").Room.visible = false;
 		PhotonClient bob = Other(JP, "open", "DM-UbahnV1");
-		Game.Click("PLAY!");
-		Assert.True(Game.Until(InGame, 3f));
+		Assert.True(Play.Join());
 		Assert.Equal("open", PhotonNetwork.room.name);
 		Assert.Equal("DM-UbahnV1", Application.loadedLevelName);
 		Assert.Equal(2, PhotonNetwork.player.ID);
@@ -162,8 +153,7 @@ public class MatchmakingTests
 
 		Type("Ab c123456789");
 		Assert.Equal("bc12345678", MainSettings.Gamename);
-		Game.Click("PLAY!");
-		Assert.True(Game.Until(InGame, 3f));
+		Assert.True(Play.Join());
 		Room room = PhotonNetwork.room;
 		Assert.Equal("bc12345678", room.name);
 		Assert.False(room.visible);
@@ -182,8 +172,7 @@ public class MatchmakingTests
 		ClickOnLabel("Private Game");
 		Host.Step();
 		Type("clan7");
-		Game.Click("PLAY!");
-		Assert.True(Game.Until(InGame, 3f));
+		Assert.True(Play.Join());
 		Assert.Equal("clan7", PhotonNetwork.room.name);
 		Assert.Equal(2, PhotonNetwork.room.playerCount);
 		Assert.Equal("DM-CryoV1", Application.loadedLevelName);

@@ -87,10 +87,7 @@ public class MenuTests
 	public void Colour_sliders_set_beam_and_enemy_model_colours_in_tenths_used_in_game()
 	{
 		Game.StartMenu();
-		MainMatchmaker.getServerDatas = 7;
-		MainSettings.GoPlayerCounts = 1;
-		MainSettings.ServerToConnect = "US";
-		Host.Step();
+		Play.ServerListDone();
 		// Beam colour r, g, b sliders at (width/2-173, height/2+140/170/200), 100 wide.
 		ClickAt(467 + 72, 515);
 		ClickAt(467 + 18, 545);
@@ -102,9 +99,8 @@ public class MenuTests
 		AssertRgb(0.7f, 0.2f, 0.5f, MainMatchmaker.MyColor);
 		AssertRgb(0.3f, 0.9f, 0f, MainMatchmaker.EnemyModelColor);
 
-		Game.Click("PLAY!");
-		string id = null;
-		Assert.True(Game.Until(delegate { id = PhotonNetwork.player.ID.ToString(); return GameObject.Find("Player1") != null && GameObject.Find(id) != null; }, 3f));
+		Assert.True(Play.Join());
+		string id = PhotonNetwork.player.ID.ToString();
 		Assert.StartsWith(id + ",0.7,0.2,0.5,", PhotonNetwork.playerName);
 		AssertRgb(0.7f, 0.2f, 0.5f, Game.Get<Renderer>(id).material.color);
 

@@ -264,10 +264,7 @@ public class PlayerTests
 	public void PrivateGameShowsItsNameOnTheHud()
 	{
 		Game.StartMenu();
-		MainMatchmaker.getServerDatas = 7;
-		MainSettings.GoPlayerCounts = 1;
-		MainSettings.ServerToConnect = "US";
-		Host.Step();
+		Play.ServerListDone();
 		Host.Item privateGame = Host.Drawn.Find(delegate (Host.Item i) { return i.Kind == "Button" && i.Rect.height == 104f; });
 		Host.Click(privateGame.Rect.x + 1f, privateGame.Rect.y + 1f);
 		Host.Step();

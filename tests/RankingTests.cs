@@ -52,12 +52,8 @@ public class RankingTests
 	static XavierSC Ranked(int port, string answer)
 	{
 		Menu(port, answer);
-		MainMatchmaker.getServerDatas = 7;
-		MainSettings.GoPlayerCounts = 1;
-		MainSettings.ServerToConnect = "US";
-		Host.Step();
-		Game.Click("PLAY!");
-		Assert.True(Game.Until(delegate { return GameObject.Find("Player1") != null && GameObject.Find(PhotonNetwork.player.ID.ToString()) != null; }, 3f));
+		Play.ServerListDone();
+		Assert.True(Play.Join());
 		return Game.Get<XavierSC>("PlayerName");
 	}
 

@@ -52,11 +52,18 @@ namespace UnityEngine
 			set { World.fixedDelta = value; }
 		}
 
-		// When true, frames keep to the wall clock's pace.
+		// When true, frames keep to the wall clock's pace from then on.
 		public static bool Paced
 		{
 			get { return World.paced; }
-			set { World.paced = value; }
+			set
+			{
+				if (value && !World.paced)
+				{
+					World.wallStart = DateTime.Now.AddSeconds(-Time.time);
+				}
+				World.paced = value;
+			}
 		}
 
 		public static bool QuitRequested { get { return World.quitRequested; } }
