@@ -125,27 +125,6 @@ public class PhotonClient
 		Apply();
 	}
 
-	// Instantiates a new MoveCube for it (as the game does after each level load), when it has none.
-	public void SpawnMoveCube()
-	{
-		if (Room == null)
-		{
-			return;
-		}
-		hasMoveCube = true;
-		Room r = Room;
-		if (PhotonNetwork.room == r)
-		{
-			PhotonCloud.Post(delegate
-			{
-				if (PhotonNetwork.room == r && Room == r)
-				{
-					ShowMoveCube();
-				}
-			});
-		}
-	}
-
 	// Sends an RPC as this client; targets are relative to it. On the local client it runs on the
 	// PhotonView object "__NetworkScripts".
 	public void RPC(string methodName, PhotonTargets target, params object[] parameters)

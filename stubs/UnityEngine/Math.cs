@@ -14,11 +14,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")";
-		}
 	}
 
 	public struct Vector3
@@ -216,11 +211,6 @@ namespace UnityEngine
 			Vector3 t = Vector3.Cross(u, v) * 2f;
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ", " + w.ToString("F1") + ")";
-		}
 	}
 
 	public struct Color
@@ -243,17 +233,11 @@ namespace UnityEngine
 		}
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-		public static Color black { get { return new Color(0f, 0f, 0f, 1f); } }
 
 		public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
 		public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
 		public static Color operator *(Color a, float d) { return new Color(a.r * d, a.g * d, a.b * d, a.a * d); }
 		public static Color operator /(Color a, float d) { return new Color(a.r / d, a.g / d, a.b / d, a.a / d); }
-
-		public override string ToString()
-		{
-			return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")";
-		}
 	}
 
 	public struct Rect
@@ -274,11 +258,6 @@ namespace UnityEngine
 		public bool Contains(Vector2 point)
 		{
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-		}
-
-		public override string ToString()
-		{
-			return "(x:" + x.ToString("F0") + ", y:" + y.ToString("F0") + ", width:" + width.ToString("F0") + ", height:" + height.ToString("F0") + ")";
 		}
 	}
 

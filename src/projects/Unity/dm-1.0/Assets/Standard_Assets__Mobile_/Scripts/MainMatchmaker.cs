@@ -1106,7 +1106,10 @@ public class MainMatchmaker : MonoBehaviour
 		else
 		{
 			Application.LoadLevel(PhotonNetwork.room.customProperties["levelName"].ToString());
-			if (PhotonNetwork.room.customProperties["InWarmup"].ToString() == "0") { Fenrato.Spectate = 1; }
+			if (PhotonNetwork.room.customProperties["InWarmup"].ToString() == "0")
+			{
+				Fenrato.Spectate = 1;
+			}
 		}
 		Application.LoadLevelAdditive("PlayerPrefab");
 		MoveCube = PhotonNetwork.Instantiate("MoveCube", new Vector3(0f, -100f, 0f), Quaternion.identity, 0);
