@@ -47,6 +47,13 @@ public static class Scenes
 		MainMatchmaker matchmaker = net.GetComponent<MainMatchmaker>();
 		matchmaker.colorB = Black;
 		matchmaker.colorW = White;
+		// Blank placeholders for the kill streak announcer's images.
+		matchmaker.Doublekill_img = new Texture();
+		matchmaker.Tripplekill_img = new Texture();
+		matchmaker.Megakill_img = new Texture();
+		matchmaker.Ultrakill_img = new Texture();
+		matchmaker.Monsterkill_img = new Texture();
+		matchmaker.Holyshit_img = new Texture();
 		Scoreboard scoreboard = net.GetComponent<Scoreboard>();
 		scoreboard.colorB = Black;
 		scoreboard.colorW = White;

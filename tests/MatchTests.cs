@@ -1,7 +1,6 @@
 // Jobs 12-15, 17, 18 of DESIGN.md: other players, scoreboard, match, map vote, kill streaks, chat.
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -249,13 +248,13 @@ public class MatchTests
 		List<string> page = new List<string>();
 		Host.PageCall = delegate (string name, object[] args) { page.Add(name + " " + string.Join(",", args)); };
 		MainMatchmaker mm = Game.Get<MainMatchmaker>("__NetworkScripts");
-		FieldInfo announced = typeof(MainMatchmaker).GetField("AnnouncerText", BindingFlags.NonPublic | BindingFlags.Instance);
-		string[] streak = { "", "- Doublekill! -", "- Triplekill! -", "- Megakill! -", "- Ultrakill! -", "- Monsterkill! -", "- Holyshit! -", "- Holyshit! -" };
+		// The announcement is an image: Doublekill … Holyshit.
+		Texture[] streak = { null, mm.Doublekill_img, mm.Tripplekill_img, mm.Megakill_img, mm.Ultrakill_img, mm.Monsterkill_img, mm.Holyshit_img, mm.Holyshit_img };
 		for (int kill = 0; kill < 2; kill++)
 		{
 			max.RPC("SendDeath", PhotonTargets.All, "1", "2");
 			Host.Step(2);
-			Assert.Equal(streak[kill], announced.GetValue(mm));
+			Assert.Same(streak[kill], mm.kill_img);
 		}
 		Assert.True(Host.Shows("- You killed Max -"));
 		Host.Run(3.1f);
@@ -268,7 +267,7 @@ public class MatchTests
 			Host.Step(2);
 			if (kill > 0)
 			{
-				Assert.Equal(streak[kill], announced.GetValue(mm));
+				Assert.Same(streak[kill], mm.kill_img);
 				Assert.Equal("kongregate.stats.submit KillStreak," + (kill + 1), page[page.Count - 1]);
 			}
 		}
