@@ -206,6 +206,8 @@ public class MatchmakingTests
 	{
 		Play.Ranked();
 		MainSettings.InputJump = KeyCode.J;
+		MainSettings.FOV = 8;
+		MainSettings.MouseYinv = 1;
 		Host.Press(KeyCode.Tab);
 		Host.Step(2);
 		Host.Release(KeyCode.Tab);
@@ -223,5 +225,9 @@ public class MatchmakingTests
 		Assert.Null(GameObject.Find("Player1"));
 		Assert.Equal(KeyCode.J, MainSettings.InputJump);
 		Assert.Equal((int)KeyCode.J, PlayerPrefs.GetInt("InputJump"));
+		Assert.Equal(8, MainSettings.FOV);
+		Assert.Equal(1, MainSettings.MouseYinv);
+		Assert.Equal(8, PlayerPrefs.GetInt("FOV"));
+		Assert.Equal(1, PlayerPrefs.GetInt("MouseYinv"));
 	}
 }

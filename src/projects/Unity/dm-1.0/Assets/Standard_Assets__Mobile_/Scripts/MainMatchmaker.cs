@@ -1017,6 +1017,8 @@ public class MainMatchmaker : MonoBehaviour
 			PlayerPrefs.SetInt("InputChat", (int)MainSettings.InputChat);
 			PlayerPrefs.SetInt("CurrentRes", MainSettings.CurrentRes);
 			PlayerPrefs.SetFloat("InputAudioVolume", MainSettings.InputAudioVolume);
+			PlayerPrefs.SetInt("FOV", MainSettings.FOV);
+			PlayerPrefs.SetInt("MouseYinv", MainSettings.MouseYinv);
 			UnityEngine.Object.Destroy(gameObject);
 			Application.LoadLevel("START");
 		}
