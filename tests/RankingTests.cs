@@ -27,32 +27,36 @@ public class RankingTests
 		return http.GetStringAsync("http://127.0.0.1:" + port + "/" + path).Result;
 	}
 
-	// The menu, its HighScoresJava pointed at the port before the first frame; the page answers PlayerName's
-	// initAPI with answer (null: the page keeps the callback in PageCallback and doesn't answer).
+	// The menu, its HighScoresJava pointed at the port before the first frame; the page keeps PlayerName's
+	// initAPI callback in PageCallback and answers it only later, as Kongregate's does (Answer).
 	static string PageCallback;
 
-	static void Menu(int port, string answer)
+	static void Menu(int port)
 	{
 		Game.Fresh();
 		Host.PageEval = delegate (string script)
 		{
 			Match m = Regex.Match(script, @"kongregateUnitySupport\.initAPI\('([^']*)', '([^']*)'\)");
 			Assert.True(m.Success, script);
+			Assert.Equal("PlayerName", m.Groups[1].Value);
 			PageCallback = m.Groups[2].Value;
-			if (answer != null)
-			{
-				GameObject.Find(m.Groups[1].Value).SendMessage(PageCallback, answer);
-			}
 		};
 		Game.OpenMenu();
 		Game.Get<HighScoresJava>("__NetworkScripts").url = "http://127.0.0.1:" + port + "/";
 	}
 
-	// Play.Ranked's path from this menu: PLAY! on US, back with the map and the local player loaded, in warmup.
+	static void Answer(string userInfo)
+	{
+		GameObject.Find("PlayerName").SendMessage(PageCallback, userInfo);
+	}
+
+	// Play.Ranked's path from this menu, the page answering after the first frame: PLAY! on US, back with
+	// the map and the local player loaded, in warmup.
 	static XavierSC Ranked(int port, string answer)
 	{
-		Menu(port, answer);
+		Menu(port);
 		Play.ServerListDone();
+		Answer(answer);
 		Assert.True(Play.Join());
 		return Game.Get<XavierSC>("PlayerName");
 	}
@@ -97,7 +101,9 @@ public class RankingTests
 			Ask(port, "result?name=alice&place=1");
 			Ask(port, "result?name=alice&place=2");
 			Ask(port, "played?name=bob");
-			Menu(port, "7|alice|token");
+			Menu(port);
+			Host.Step();
+			Answer("7|alice|token");
 			Assert.True(Wait(delegate { return Host.Shows("Rank: 2"); }, 3f));
 			Assert.True(Host.Shows("alice"));
 			Assert.True(Host.Shows("Games Won: 1"));
@@ -121,17 +127,16 @@ public class RankingTests
 	public void PanelShowsGuestAndLoadingUntilThePageAndTheServerAnswer()
 	{
 		// No server on the port: the requests fail and the panel keeps waiting, without the list.
-		Menu(FreePort(), null);
+		Menu(FreePort());
 		Wait(delegate { return false; }, 0.5f);
 		Assert.True(Host.Shows("Guest"));
 		Assert.True(Host.Shows("Rank: Loading"));
 		Assert.True(Host.Shows("Games Won: Loading"));
 		Assert.False(Host.Drawn.Exists(delegate (Host.Item i) { return i.Text.StartsWith("1.\n2."); }));
-		GameObject player = GameObject.Find("PlayerName");
-		player.SendMessage(PageCallback, "no user");
+		Answer("no user");
 		Host.Step();
 		Assert.True(Host.Shows("Guest"));
-		player.SendMessage(PageCallback, "12|dave|token");
+		Answer("12|dave|token");
 		Host.Step();
 		Assert.True(Host.Shows("dave"));
 		Assert.False(Host.Shows("Guest"));
@@ -150,6 +155,7 @@ public class RankingTests
 			Ask(port, "result?name=alice&place=1");
 			XavierSC x = Ranked(port, "7|alice|token");
 			Assert.Equal("2|1|0", Ask(port, "player?name=alice"));
+			Assert.EndsWith(",alice", PhotonNetwork.playerName);
 			PhotonClient bob = PhotonClient.Join("app-us.exitgamescloud.com", PhotonNetwork.room.name, "2,1,0,0,bob");
 			// Warmup ends at 2 players: a game played for the player.
 			Assert.True(Wait(delegate { return x.Warmup == 0 && Ask(port, "player?name=alice") == "2|1|1"; }, 2f));

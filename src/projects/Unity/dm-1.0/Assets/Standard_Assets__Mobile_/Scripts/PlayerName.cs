@@ -16,6 +16,8 @@ public class PlayerName : MonoBehaviour
 		string[] userInfo = userInfoString.Split("|"[0]);
 		if(userInfo.Length > 1){
 			Name = userInfo[1];
+			((XavierSC)GetComponent(typeof(XavierSC))).Pname = Name;
+			HighScoresJava.GetDatas = 1;
 		}
 	}
 }
