@@ -39,10 +39,15 @@ public static class Scenes
 
 	// ---- scenes ----
 
-	// The menu: the network scripts (kept across loads by MainMatchmaker) with the names beside them,
-	// the menu itself behind the site lock, and the dummy that iTween slides between the panels.
+	// The menu: the menu itself behind the site lock (first, so that MainSettings starts first), the
+	// network scripts (kept across loads by MainMatchmaker) with the names beside them, and the dummy
+	// that iTween slides between the panels.
 	public static void StartScene()
 	{
+		GameObject menu = Obj("Menu", null, typeof(MainSettings), typeof(Fadein), typeof(KongSiteLock));
+		MainSettings settings = menu.GetComponent<MainSettings>();
+		settings.colorB = Black;
+		settings.colorW = White;
 		GameObject net = Obj("__NetworkScripts", null, typeof(MainMatchmaker), typeof(Scoreboard), typeof(PhotonView), typeof(HighScoresJava), typeof(KongAPI), typeof(FPS1));
 		MainMatchmaker matchmaker = net.GetComponent<MainMatchmaker>();
 		matchmaker.colorB = Black;
@@ -58,10 +63,6 @@ public static class Scenes
 		scoreboard.colorB = Black;
 		scoreboard.colorW = White;
 		Obj("PlayerName", net, typeof(XavierSC), typeof(PlayerName));
-		GameObject menu = Obj("Menu", null, typeof(MainSettings), typeof(Fadein), typeof(KongSiteLock));
-		MainSettings settings = menu.GetComponent<MainSettings>();
-		settings.colorB = Black;
-		settings.colorW = White;
 		Obj("DummyToMove", null);
 	}
 
@@ -130,7 +131,7 @@ public static class Scenes
 
 	// The local player, loaded on top of a map: body, camera with the weapon, the projectile and
 	// effect templates that the scripts clone (parked out of sight by their own scripts), the decal
-	// shooters, the countdown and crosshair, the speed readout and the in-game menu.
+	// shooters, the crosshair, the speed readout and the in-game menu.
 	public static void PlayerPrefabScene()
 	{
 		GameObject player = Obj("Player1", null, typeof(Player), typeof(Rigidbody), typeof(BoxCollider), typeof(AudioSource), typeof(dontGothorugh)).At(0f, 1f, 0f).Layer(IgnoreRaycast);
@@ -198,13 +199,8 @@ public static class Scenes
 		Obj("Decals Mesh Renderer", Obj("Bullet Decals MainPlayer", null, typeof(DS_Decals)), typeof(Renderer));
 		Obj("Decals Mesh Renderer", Obj("Bullet Decals OtherPlayer", null, typeof(DS_Decals)), typeof(Renderer));
 
-		// The countdown 3-2-1 and the pulsing "click to respawn" (CountDown0), hidden at z 1111
-		// until MoveCube brings one forward; the crosshair.
+		// The crosshair.
 		GameObject hud = Obj("HUD", null, typeof(Camera));
-		Obj("CountDown0", hud, typeof(Renderer), typeof(PressFireToRespawn)).At(0f, 0f, 1111f);
-		Obj("CountDown1", hud, typeof(Renderer)).At(0f, 0f, 1111f);
-		Obj("CountDown2", hud, typeof(Renderer)).At(0f, 0f, 1111f);
-		Obj("CountDown3", hud, typeof(Renderer)).At(0f, 0f, 1111f);
 		Obj("_cross", hud, typeof(Renderer)).At(0f, 0.5f, 0f);
 		Obj("GUIspeed", null, typeof(GUIText), typeof(GuiSpeed));
 		Obj("PlayerFollower", null, typeof(delaytest));
@@ -225,6 +221,12 @@ public static class Scenes
 	{
 		GameObject root = Obj("DeathCameraDummy", null, typeof(__DeathCamera));
 		Obj("DeathCamera", root, typeof(Camera)).At(0f, 0f, -13.86714f);
+		// The countdown 3-2-1 and the pulsing "click to respawn" (CountDown0), hidden at z 1111
+		// until MoveCube brings one forward; they go with the dummy at the respawn.
+		Obj("CountDown0", root, typeof(Renderer), typeof(PressFireToRespawn)).At(0f, 0f, 1111f);
+		Obj("CountDown1", root, typeof(Renderer)).At(0f, 0f, 1111f);
+		Obj("CountDown2", root, typeof(Renderer)).At(0f, 0f, 1111f);
+		Obj("CountDown3", root, typeof(Renderer)).At(0f, 0f, 1111f);
 		return root;
 	}
 

@@ -76,6 +76,7 @@ public class MatchmakingTests
 			}
 			return Host.Shows("PLAY!");
 		}, 8f));
+		Host.Step(); // MainSettings.Update picks the lowest ping in the frame after the list is done
 		Assert.Equal(new string[] { "Please Wait! 5", "Please Wait! 4", "Please Wait! 3", "Please Wait! 2", "Please Wait! 1" }, waits.ToArray());
 		Assert.Equal(new int[] { 1, 2, 0 }, new int[] { MainSettings.PlayerCountUS, MainSettings.PlayerCountEU, MainSettings.PlayerCountJP });
 		Assert.InRange(MainSettings.PingUS, 120, 150);
@@ -92,6 +93,7 @@ public class MatchmakingTests
 		Host.Step(2);
 		Assert.False(Host.Shows("PLAY!"));
 		Assert.True(Game.Until(delegate { return Host.Shows("PLAY!"); }, 4f));
+		Host.Step();
 		Assert.Equal(1, MainSettings.PlayerCountJP);
 		Assert.InRange(MainSettings.PingJP, 10, 40);
 		Assert.Equal("JP", MainSettings.ServerToConnect);

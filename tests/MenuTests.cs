@@ -173,6 +173,14 @@ public class MenuTests
 	{
 		Game.StartMenu();
 		Host.Step();
+		// At the first start: the desktop's resolution.
+		Assert.True(Host.Shows("getDesktop"));
+		Host.Press(KeyCode.F);
+		Host.Step();
+		Assert.True(Screen.fullScreen);
+		Assert.Equal(1920, Screen.width);
+		Host.Release(KeyCode.F);
+		Host.Step();
 		for (int i = 0; i < 6 && !Host.Shows("800 x 600"); i++)
 		{
 			ClickAt(960 + 16, 538 + 16); // resolution left arrow

@@ -16,7 +16,9 @@ public class PlayerTests
 	// the signed turn from angle a to angle b, in degrees (-180..180)
 	static float Turn(float a, float b) { return ((b - a) % 360f + 540f) % 360f - 180f; }
 
-	static bool CountdownShows(string name) { return Find(name).localPosition.z == -0.04013014f; }
+	static readonly string[] Countdown = { "CountDown0", "CountDown1", "CountDown2", "CountDown3" };
+
+	static bool CountdownShows(string name) { GameObject c = GameObject.Find(name); return c != null && c.transform.localPosition.z == -0.04013014f; }
 
 	// After the countdown of the first spawn, a click puts the player at a spawn point.
 	static Transform Respawn()
@@ -215,17 +217,19 @@ public class PlayerTests
 		Assert.NotNull(GameObject.Find("MyRagdoll,1,0,0"));
 		Assert.NotNull(GameObject.Find("DeathCameraDummy"));
 		Assert.False(Game.Get<Camera>("Main Camera").enabled);
+		Assert.DoesNotContain(Countdown, CountdownShows);
 
 		foreach (string shown in new string[] { "CountDown3", "CountDown2", "CountDown1" })
 		{
 			Assert.True(Game.Until(delegate { return CountdownShows(shown); }, 1.1f), shown);
-			Assert.Single(new string[] { "CountDown0", "CountDown1", "CountDown2", "CountDown3" }, CountdownShows);
+			Assert.Single(Countdown, CountdownShows);
 		}
 		Host.Click(10f, 700f);
 		Host.Step(3);
 		Assert.Equal(1, Cam.IsDeath);
 
 		Transform player = Respawn();
+		Assert.DoesNotContain(Countdown, CountdownShows);
 		Assert.Null(GameObject.Find("DeathCameraDummy"));
 		Assert.Null(GameObject.Find("MyRagdoll,1,0,0"));
 		Assert.True(Game.Get<Camera>("Main Camera").enabled);
