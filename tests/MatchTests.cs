@@ -308,7 +308,8 @@ public class MatchTests
 		Assert.False(Host.Shows("Say:"));
 		Key(KeyCode.T);
 		Assert.True(Host.Shows("Say:"));
-		Say("hello");
+		Say("helloo");
+		Key(KeyCode.Backspace);
 		Key(KeyCode.Return);
 		Assert.Equal("SendChat(Guest: hello)", string.Join(" ", ann.Received.FindAll(delegate (RpcCall r) { return r.MethodName == "SendChat"; })));
 		Assert.True(Host.Shows("Guest: hello"));

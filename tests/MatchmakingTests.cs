@@ -173,7 +173,11 @@ public class MatchmakingTests
 		Other(US, "clan7", "DM-CryoV1").Room.visible = false;
 		ClickOnLabel("Private Game");
 		Host.Step();
-		Type("clan7");
+		Type("clan7x");
+		Host.Press(KeyCode.Backspace);
+		Host.Step();
+		Host.Release(KeyCode.Backspace);
+		Assert.Equal("clan7", MainSettings.Gamename);
 		Assert.True(Play.Join());
 		Assert.Equal("clan7", PhotonNetwork.room.name);
 		Assert.Equal(2, PhotonNetwork.room.playerCount);

@@ -189,15 +189,19 @@ namespace UnityEngine
 			return TextField(position, text, int.MaxValue);
 		}
 
-		// The focused field takes the character of a KeyDown event, up to its max length.
+		// The focused field takes the character of a KeyDown event, up to its max length; Backspace removes the last one.
 		public static string TextField(Rect position, string text, int maxLength)
 		{
 			string controlName = nextControlName;
 			nextControlName = null;
 			Event e = Event.current;
-			if (controlName != null && controlName == focusedControl && e != null && e.type == EventType.KeyDown && e.character >= ' ')
+			if (controlName != null && controlName == focusedControl && e != null && e.type == EventType.KeyDown && (e.character >= ' ' || e.keyCode == KeyCode.Backspace))
 			{
-				if (text.Length < maxLength)
+				if (e.keyCode == KeyCode.Backspace)
+				{
+					text = text.Substring(0, System.Math.Max(0, text.Length - 1));
+				}
+				else if (text.Length < maxLength)
 				{
 					text += e.character;
 				}
