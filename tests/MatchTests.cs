@@ -235,6 +235,17 @@ public class MatchTests
 		Assert.Equal("DM-UbahnV1", PhotonNetwork.room.customProperties["levelName"]);
 		Assert.Equal("MapVoteCounterFunc(0, 0, 2, 0)", ann.Received.FindLast(delegate (RpcCall r) { return r.MethodName == "MapVoteCounterFunc"; }).ToString());
 		Await("1");
+		// Ann's game loads the map too and instantiates her MoveCube again: the next match runs with her,
+		// and the scoreboard, which threw while she had no MoveCube here, throws no more.
+		ann.InstantiateMoveCube();
+		Await("2");
+		ann.SetTransform(new Vector3(5f, 1f, 5f), Vector3.one, Vector3.zero);
+		int errors = Host.Errors.Count;
+		Host.Run(1.1f);
+		Assert.Equal(0, Fen.Warmup);
+		Assert.True(ShowsEnding(". Ann"));
+		Assert.False(Host.Shows("Load"));
+		Assert.Equal(errors, Host.Errors.Count);
 	}
 
 	[Fact]

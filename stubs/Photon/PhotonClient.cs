@@ -115,6 +115,28 @@ public class PhotonClient
 		return c;
 	}
 
+	// As its game does after loading a level: instantiates its MoveCube again (shown here while the
+	// local client is in its room).
+	public void InstantiateMoveCube()
+	{
+		Room r = Room;
+		if (r == null)
+		{
+			return;
+		}
+		hasMoveCube = true;
+		if (PhotonNetwork.room == r)
+		{
+			PhotonCloud.Post(delegate
+			{
+				if (PhotonNetwork.room == r && Room == r)
+				{
+					ShowMoveCube();
+				}
+			});
+		}
+	}
+
 	// Sets what its MoveCube's PhotonView carries: position, localScale and euler angles.
 	public void SetTransform(Vector3 position, Vector3 localScale, Vector3 eulerAngles)
 	{
