@@ -161,12 +161,11 @@ public class EffectsTests
 		Play.Ranked();
 		XavierSC xavier = Game.Get<XavierSC>("PlayerName");
 		Object prefab = Resources.Load("Ragdoll1,100.0,100.0,100.0");
-		// Named "Ragdoll,r,g,b" after the killer as MoveCube names it; one left unnamed; one kept (DontDestroy) as MoveCube
+		// Named "Ragdoll,r,g,b" after the killer as MoveCube names it; one left unnamed; one kept (DontDestroy) later, as MoveCube
 		// keeps the losers' ragdolls at the finish, won by bob.
 		GameObject killed = Clone(prefab, new Vector3(3f, 1f, 3f), Quaternion.identity, "Ragdoll,0.2,0.4,0.6");
 		GameObject plain = Clone(prefab, new Vector3(-3f, 1f, 3f), Quaternion.identity);
 		GameObject kept = Clone(prefab, new Vector3(3f, 1f, -3f), Quaternion.identity, "Ragdoll,0.5,0.5,0.5");
-		kept.GetComponent<_rigidbody_A>().DontDestroy = 1;
 		xavier.MatchWinner = "2,0.9,0.1,0.1,bob";
 		Host.Step(2);
 		Assert.True(killed.GetComponent<Rigidbody>().velocity.y > 0f);
@@ -179,8 +178,12 @@ public class EffectsTests
 			Assert.True(coloured.isPlaying);
 			Assert.False(Child(plain.transform, part).GetComponent<ParticleSystem>().isPlaying);
 		}
+		// The finish comes while the ragdolls lie on the floor: one is kept from then on.
+		Host.Run(3f);
+		Assert.InRange(kept.transform.position.y, 0f, 0.05f);
+		kept.GetComponent<_rigidbody_A>().DontDestroy = 1;
 		// It fades after 7 s and goes; the winner screen's one stays.
-		Host.Run(7.5f);
+		Host.Run(4.5f);
 		Assert.True(killed != null && body.GetComponent<Renderer>().material.GetColor("_Color").a < 1f);
 		Assert.True(Game.Until(delegate { return killed == null && plain == null; }, 1.8f));
 		Assert.True(kept != null || GameObject.Find("Ragdoll,0.9,0.1,0.1") != null);
