@@ -100,7 +100,6 @@ public class PhotonClient
 		}
 		r.Add(c.Player);
 		c.Room = r;
-		c.hasMoveCube = true;
 		if (PhotonNetwork.room == r)
 		{
 			PhotonCloud.Post(delegate
@@ -108,15 +107,15 @@ public class PhotonClient
 				if (PhotonNetwork.room == r && c.Room == r)
 				{
 					Host.Broadcast("OnPhotonPlayerConnected");
-					c.ShowMoveCube();
 				}
 			});
 		}
+		c.InstantiateMoveCube();
 		return c;
 	}
 
-	// As its game does after loading a level: instantiates its MoveCube again (shown here while the
-	// local client is in its room).
+	// As its game does on joining and after loading a level: instantiates its MoveCube (shown here
+	// while the local client is in its room).
 	public void InstantiateMoveCube()
 	{
 		Room r = Room;
