@@ -134,7 +134,7 @@ public class Scoreboard : MonoBehaviour {
 				Fenrato.Player6TakeOutList=0;
 				
 				GuiPlace=0;
-				GuiKillsB4=0;
+				GuiKillsB4=-1;
 				GuiPlaceSub=0;
 				GuiIsSpec=0;
 				
@@ -214,6 +214,7 @@ public class Scoreboard : MonoBehaviour {
 					
 					GuiKillsB4=GuiKills;
 					
+					if(GuiName=="none") continue;
 					if(Fenrato.numb == 1){
 						if(GuiName!=string.Empty) Player1Name=GuiName.Split(","[0])[4];
 						Player1Kills=GuiKills;

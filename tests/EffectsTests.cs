@@ -68,7 +68,10 @@ public class EffectsTests
 		// The railgun's own shot (cloned at the hit point as Cam does): its explosion parts stick to the wall and stay.
 		GameObject rail = Clone(GameObject.Find("RailgunProj"), new Vector3(0f, 1f, 1f), Quaternion.LookRotation(Vector3.forward));
 		List<Transform> parts = Children(Child(rail.transform, "Exploder"));
+		Transform railPart = Child(Child(rail.transform, "ExploderRailgun"), "ExplPart");
 		Host.Step();
+		Assert.Equal(new Vector3(0f, 1f, 1f), railPart.position);
+		Assert.Equal(new Vector3(1.24f, 1.24f, 1.24f), railPart.localScale);
 		Assert.All(parts, delegate (Transform p)
 		{
 			Assert.Null(p.parent);

@@ -109,6 +109,11 @@ public class MatchTests
 		Near(new Color(0.3f, 0.5f, 0.7f, 0.6f), board.Player1Col);
 		Near(new Color(0.2f, 0.4f, 0.6f, 0.6f), board.Player3Col);
 		Near(new Color(1f, 0f, 0f, 0.6f), board.Player4Col);
+		// Bob, seen playing, goes to spectate: he shows "Load" again.
+		bob.SetTransform(new Vector3(-5f, 2000f, 5f), Vector3.one, Vector3.zero);
+		Host.Run(4.1f);
+		Assert.True(Host.Shows("Load") && Host.Shows("Bob"));
+		Assert.Equal(2, Fen.SpectatorCount);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -235,12 +240,16 @@ public class MatchTests
 		Assert.Equal("DM-UbahnV1", PhotonNetwork.room.customProperties["levelName"]);
 		Assert.Equal("MapVoteCounterFunc(0, 0, 2, 0)", ann.Received.FindLast(delegate (RpcCall r) { return r.MethodName == "MapVoteCounterFunc"; }).ToString());
 		Await("1");
-		// Ann's game loads the map too and instantiates her MoveCube again: the next match runs with her,
-		// and the scoreboard, which threw while she had no MoveCube here, throws no more.
+		int errors = Host.Errors.Count;
+		// While Ann's game still loads the map, the scoreboard lists the one player here (paced from here on,
+		// as the speed check counts each second of the match).
+		Host.Paced = true;
+		Host.Run(1.1f);
+		Assert.True(ShowsEnding(". Guest"));
+		// Her game instantiates her MoveCube again: the next match runs with her.
 		ann.InstantiateMoveCube();
 		Await("2");
 		ann.SetTransform(new Vector3(5f, 1f, 5f), Vector3.one, Vector3.zero);
-		int errors = Host.Errors.Count;
 		Host.Run(1.1f);
 		Assert.Equal(0, Fen.Warmup);
 		Assert.True(ShowsEnding(". Ann"));

@@ -1204,7 +1204,7 @@ if(WhatKey=="Chat"){InputChat=KeyB4;}
 			    }
 			    
 			     pinging = 0;
-			     
+			     timer = 0f;
 			    googPing = new Ping ("203.0.113.20");
 			    while (!googPing.isDone && timer <= 4f) {
 			        yield return null;
@@ -1218,7 +1218,7 @@ if(WhatKey=="Chat"){InputChat=KeyB4;}
 			    }
 			    
 			     pinging = 0;
-			     
+			     timer = 0f;
 			       googPing = new Ping ("203.0.113.30");
 			    while (!googPing.isDone && timer <= 4f) {
 			        yield return null;

@@ -494,7 +494,7 @@ public class MoveCube : MonoBehaviour
 		isSpecCounter += Time.deltaTime;
 		if (!(isSpecCounter < 3f))
 		{
-			isSpec = 1;
+			isSpec = 0;
 			isSpecCounter = 0f;
 		}
 		if (isSpec != 2)

@@ -7,7 +7,6 @@ public class _Waffe_Exploder_Railgun : MonoBehaviour
 	int countdown = 70; 
 	
     public virtual void  Awake (){
-		Destroy(gameObject);
 		foreach(Transform PartScales in gameObject.transform){PartScales.transform.localScale = new Vector3( 0.0001f, 0.0001f, 0.0001f);}
 	}
 	
