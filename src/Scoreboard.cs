@@ -2,7 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class Scoreboard : MonoBehaviour {
-	private XavierSC Fenrato;
+	private XavierSC Xavier;
 	public Font font;
 	public Color colorB;
 	public Color colorW;
@@ -61,47 +61,47 @@ public class Scoreboard : MonoBehaviour {
 	
 	
 	public void Start(){
-		Fenrato = (XavierSC) GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
-		Fenrato.numb=0;
-		Fenrato.PlayerCount=1;
-		Fenrato.Player1Name = "none";
-		Fenrato.Player1Kills = 0;
-		Fenrato.Player1Deaths = 0;
-		Fenrato.Player1TakeOutList = 0;
-		Fenrato.Player1Spec = 0;
-		Fenrato.Player1ActualIngame = 0;
-		Fenrato.Player2Name = "none";
-		Fenrato.Player2Kills = 0;
-		Fenrato.Player2Deaths = 0;
-		Fenrato.Player2TakeOutList = 0;
-		Fenrato.Player2Spec = 0;
-		Fenrato.Player2ActualIngame = 0;
-		Fenrato.Player3Name = "none";
-		Fenrato.Player3Kills = 0;
-		Fenrato.Player3Deaths = 0;
-		Fenrato.Player3TakeOutList = 0;
-		Fenrato.Player3Spec = 0;
-		Fenrato.Player3ActualIngame = 0;
-		Fenrato.Player4Name = "none";
-		Fenrato.Player4Kills = 0;
-		Fenrato.Player4Deaths = 0;
-		Fenrato.Player4TakeOutList = 0;
-		Fenrato.Player4Spec = 0;
-		Fenrato.Player4ActualIngame = 0;
-		Fenrato.Player5Name = "none";
-		Fenrato.Player5Kills = 0;
-		Fenrato.Player5Deaths = 0;
-		Fenrato.Player5TakeOutList = 0;
-		Fenrato.Player5Spec = 0;
-		Fenrato.Player5ActualIngame = 0;
-		Fenrato.Player6Name = "none";
-		Fenrato.Player6Kills = 0;
-		Fenrato.Player6Deaths = 0;
-		Fenrato.Player6TakeOutList = 0;
-		Fenrato.Player6Spec = 0;
-		Fenrato.Player6ActualIngame = 0;
-		Fenrato.SpectatorCount=0;
-		Fenrato.ActualPlayersIngameCount=0;
+		Xavier = (XavierSC) GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
+		Xavier.numb=0;
+		Xavier.PlayerCount=1;
+		Xavier.Player1Name = "none";
+		Xavier.Player1Kills = 0;
+		Xavier.Player1Deaths = 0;
+		Xavier.Player1TakeOutList = 0;
+		Xavier.Player1Spec = 0;
+		Xavier.Player1ActualIngame = 0;
+		Xavier.Player2Name = "none";
+		Xavier.Player2Kills = 0;
+		Xavier.Player2Deaths = 0;
+		Xavier.Player2TakeOutList = 0;
+		Xavier.Player2Spec = 0;
+		Xavier.Player2ActualIngame = 0;
+		Xavier.Player3Name = "none";
+		Xavier.Player3Kills = 0;
+		Xavier.Player3Deaths = 0;
+		Xavier.Player3TakeOutList = 0;
+		Xavier.Player3Spec = 0;
+		Xavier.Player3ActualIngame = 0;
+		Xavier.Player4Name = "none";
+		Xavier.Player4Kills = 0;
+		Xavier.Player4Deaths = 0;
+		Xavier.Player4TakeOutList = 0;
+		Xavier.Player4Spec = 0;
+		Xavier.Player4ActualIngame = 0;
+		Xavier.Player5Name = "none";
+		Xavier.Player5Kills = 0;
+		Xavier.Player5Deaths = 0;
+		Xavier.Player5TakeOutList = 0;
+		Xavier.Player5Spec = 0;
+		Xavier.Player5ActualIngame = 0;
+		Xavier.Player6Name = "none";
+		Xavier.Player6Kills = 0;
+		Xavier.Player6Deaths = 0;
+		Xavier.Player6TakeOutList = 0;
+		Xavier.Player6Spec = 0;
+		Xavier.Player6ActualIngame = 0;
+		Xavier.SpectatorCount=0;
+		Xavier.ActualPlayersIngameCount=0;
 	}
 	
 	public void Update(){
@@ -115,23 +115,23 @@ public class Scoreboard : MonoBehaviour {
 			
 			PlayersAct=0;
 			
-			if(Fenrato.Player1Name=="none"){Fenrato.Player1Kills = -1; Fenrato.Player1Deaths = 0; Fenrato.Player1Spec = 0; Fenrato.Player1ActualIngame = 0;}else{PlayersAct++;}
-			if(Fenrato.Player2Name=="none"){Fenrato.Player2Kills = -1; Fenrato.Player2Deaths = 0; Fenrato.Player2Spec = 0; Fenrato.Player2ActualIngame = 0;}else{PlayersAct++;}
-			if(Fenrato.Player3Name=="none"){Fenrato.Player3Kills = -1; Fenrato.Player3Deaths = 0; Fenrato.Player3Spec = 0; Fenrato.Player3ActualIngame = 0;}else{PlayersAct++;}
-			if(Fenrato.Player4Name=="none"){Fenrato.Player4Kills = -1; Fenrato.Player4Deaths = 0; Fenrato.Player4Spec = 0; Fenrato.Player4ActualIngame = 0;}else{PlayersAct++;}
-			if(Fenrato.Player5Name=="none"){Fenrato.Player5Kills = -1; Fenrato.Player5Deaths = 0; Fenrato.Player5Spec = 0; Fenrato.Player5ActualIngame = 0;}else{PlayersAct++;}
-			if(Fenrato.Player6Name=="none"){Fenrato.Player6Kills = -1; Fenrato.Player6Deaths = 0; Fenrato.Player6Spec = 0; Fenrato.Player6ActualIngame = 0;}else{PlayersAct++;}
+			if(Xavier.Player1Name=="none"){Xavier.Player1Kills = -1; Xavier.Player1Deaths = 0; Xavier.Player1Spec = 0; Xavier.Player1ActualIngame = 0;}else{PlayersAct++;}
+			if(Xavier.Player2Name=="none"){Xavier.Player2Kills = -1; Xavier.Player2Deaths = 0; Xavier.Player2Spec = 0; Xavier.Player2ActualIngame = 0;}else{PlayersAct++;}
+			if(Xavier.Player3Name=="none"){Xavier.Player3Kills = -1; Xavier.Player3Deaths = 0; Xavier.Player3Spec = 0; Xavier.Player3ActualIngame = 0;}else{PlayersAct++;}
+			if(Xavier.Player4Name=="none"){Xavier.Player4Kills = -1; Xavier.Player4Deaths = 0; Xavier.Player4Spec = 0; Xavier.Player4ActualIngame = 0;}else{PlayersAct++;}
+			if(Xavier.Player5Name=="none"){Xavier.Player5Kills = -1; Xavier.Player5Deaths = 0; Xavier.Player5Spec = 0; Xavier.Player5ActualIngame = 0;}else{PlayersAct++;}
+			if(Xavier.Player6Name=="none"){Xavier.Player6Kills = -1; Xavier.Player6Deaths = 0; Xavier.Player6Spec = 0; Xavier.Player6ActualIngame = 0;}else{PlayersAct++;}
 
 			if(ScoreBoardRefresh==1){
 				ScoreBoardRefresh=0;
 				
-				Fenrato.numb=0;
-				Fenrato.Player1TakeOutList=0;
-				Fenrato.Player2TakeOutList=0;
-				Fenrato.Player3TakeOutList=0;
-				Fenrato.Player4TakeOutList=0;
-				Fenrato.Player5TakeOutList=0;
-				Fenrato.Player6TakeOutList=0;
+				Xavier.numb=0;
+				Xavier.Player1TakeOutList=0;
+				Xavier.Player2TakeOutList=0;
+				Xavier.Player3TakeOutList=0;
+				Xavier.Player4TakeOutList=0;
+				Xavier.Player5TakeOutList=0;
+				Xavier.Player6TakeOutList=0;
 				
 				GuiPlace=0;
 				GuiKillsB4=-1;
@@ -147,49 +147,49 @@ public class Scoreboard : MonoBehaviour {
 				Player5Kills=-1;
 				Player6Kills=-1;
 				
-				while(Fenrato.numb < Fenrato.PlayerCount){
-					Fenrato.numb++;
+				while(Xavier.numb < Xavier.PlayerCount){
+					Xavier.numb++;
 					
 					GuiName="none";
 					GuiKills=-2;
 					GuiDeaths=-2;
 					GuiIsSpec=0;
 					
-					if(Fenrato.Player1TakeOutList == 0 && GuiKills < Fenrato.Player1Kills){
-						GuiName=Fenrato.Player1Name;
-						GuiKills=Fenrato.Player1Kills;
-						GuiDeaths=Fenrato.Player1Deaths;
-						GuiIsSpec=Fenrato.Player1Spec;
+					if(Xavier.Player1TakeOutList == 0 && GuiKills < Xavier.Player1Kills){
+						GuiName=Xavier.Player1Name;
+						GuiKills=Xavier.Player1Kills;
+						GuiDeaths=Xavier.Player1Deaths;
+						GuiIsSpec=Xavier.Player1Spec;
 					}
-					if(Fenrato.Player2TakeOutList == 0 && GuiKills < Fenrato.Player2Kills){
-						GuiName=Fenrato.Player2Name;
-						GuiKills=Fenrato.Player2Kills;
-						GuiDeaths=Fenrato.Player2Deaths;
-						GuiIsSpec=Fenrato.Player2Spec;
+					if(Xavier.Player2TakeOutList == 0 && GuiKills < Xavier.Player2Kills){
+						GuiName=Xavier.Player2Name;
+						GuiKills=Xavier.Player2Kills;
+						GuiDeaths=Xavier.Player2Deaths;
+						GuiIsSpec=Xavier.Player2Spec;
 					}
-					if(Fenrato.Player3TakeOutList == 0 && GuiKills < Fenrato.Player3Kills){
-						GuiName=Fenrato.Player3Name;
-						GuiKills=Fenrato.Player3Kills;
-						GuiDeaths=Fenrato.Player3Deaths;
-						GuiIsSpec=Fenrato.Player3Spec;	
+					if(Xavier.Player3TakeOutList == 0 && GuiKills < Xavier.Player3Kills){
+						GuiName=Xavier.Player3Name;
+						GuiKills=Xavier.Player3Kills;
+						GuiDeaths=Xavier.Player3Deaths;
+						GuiIsSpec=Xavier.Player3Spec;	
 					}
-					if(Fenrato.Player4TakeOutList == 0 && GuiKills < Fenrato.Player4Kills){
-						GuiName=Fenrato.Player4Name;
-						GuiKills=Fenrato.Player4Kills;
-						GuiDeaths=Fenrato.Player4Deaths;
-						GuiIsSpec=Fenrato.Player4Spec;
+					if(Xavier.Player4TakeOutList == 0 && GuiKills < Xavier.Player4Kills){
+						GuiName=Xavier.Player4Name;
+						GuiKills=Xavier.Player4Kills;
+						GuiDeaths=Xavier.Player4Deaths;
+						GuiIsSpec=Xavier.Player4Spec;
 					}
-					if(Fenrato.Player5TakeOutList == 0 && GuiKills < Fenrato.Player5Kills){
-						GuiName=Fenrato.Player5Name;
-						GuiKills=Fenrato.Player5Kills;
-						GuiDeaths=Fenrato.Player5Deaths;
-						GuiIsSpec=Fenrato.Player5Spec;
+					if(Xavier.Player5TakeOutList == 0 && GuiKills < Xavier.Player5Kills){
+						GuiName=Xavier.Player5Name;
+						GuiKills=Xavier.Player5Kills;
+						GuiDeaths=Xavier.Player5Deaths;
+						GuiIsSpec=Xavier.Player5Spec;
 					}
-					if(Fenrato.Player6TakeOutList == 0 && GuiKills < Fenrato.Player6Kills){
-						GuiName=Fenrato.Player6Name;
-						GuiKills=Fenrato.Player6Kills;
-						GuiDeaths=Fenrato.Player6Deaths;
-						GuiIsSpec=Fenrato.Player6Spec;
+					if(Xavier.Player6TakeOutList == 0 && GuiKills < Xavier.Player6Kills){
+						GuiName=Xavier.Player6Name;
+						GuiKills=Xavier.Player6Kills;
+						GuiDeaths=Xavier.Player6Deaths;
+						GuiIsSpec=Xavier.Player6Spec;
 					}
 					
 					
@@ -198,12 +198,12 @@ public class Scoreboard : MonoBehaviour {
 						BestPlayerGot=1;
 					}
 					
-					if(GuiName==Fenrato.Player1Name) Fenrato.Player1TakeOutList=1;
-					if(GuiName==Fenrato.Player2Name) Fenrato.Player2TakeOutList=1;
-					if(GuiName==Fenrato.Player3Name) Fenrato.Player3TakeOutList=1;
-					if(GuiName==Fenrato.Player4Name) Fenrato.Player4TakeOutList=1;
-					if(GuiName==Fenrato.Player5Name) Fenrato.Player5TakeOutList=1;
-					if(GuiName==Fenrato.Player6Name) Fenrato.Player6TakeOutList=1;
+					if(GuiName==Xavier.Player1Name) Xavier.Player1TakeOutList=1;
+					if(GuiName==Xavier.Player2Name) Xavier.Player2TakeOutList=1;
+					if(GuiName==Xavier.Player3Name) Xavier.Player3TakeOutList=1;
+					if(GuiName==Xavier.Player4Name) Xavier.Player4TakeOutList=1;
+					if(GuiName==Xavier.Player5Name) Xavier.Player5TakeOutList=1;
+					if(GuiName==Xavier.Player6Name) Xavier.Player6TakeOutList=1;
 				
 					if(GuiKillsB4==GuiKills){
 					}else{
@@ -215,52 +215,52 @@ public class Scoreboard : MonoBehaviour {
 					GuiKillsB4=GuiKills;
 					
 					if(GuiName=="none") continue;
-					if(Fenrato.numb == 1){
+					if(Xavier.numb == 1){
 						if(GuiName!=string.Empty) Player1Name=GuiName.Split(","[0])[4];
 						Player1Kills=GuiKills;
 						Player1Pos=GuiPlace;
 						Player1Spec=GuiIsSpec;
-						Player1Numb=Fenrato.numb;
+						Player1Numb=Xavier.numb;
 						Player1Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
-					if(Fenrato.numb == 2){
+					if(Xavier.numb == 2){
 						if(GuiName!=string.Empty) Player2Name=GuiName.Split(","[0])[4];
 						Player2Kills=GuiKills;
 						Player2Pos=GuiPlace;
 						Player2Spec=GuiIsSpec;
-						Player2Numb=Fenrato.numb;
+						Player2Numb=Xavier.numb;
 						Player2Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
-					if(Fenrato.numb == 3){
+					if(Xavier.numb == 3){
 						if(GuiName!=string.Empty) Player3Name=GuiName.Split(","[0])[4];
 						Player3Kills=GuiKills;
 						Player3Pos=GuiPlace;
 						Player3Spec=GuiIsSpec;
-						Player3Numb=Fenrato.numb;
+						Player3Numb=Xavier.numb;
 						Player3Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
-					if(Fenrato.numb == 4){
+					if(Xavier.numb == 4){
 						if(GuiName!=string.Empty) Player4Name=GuiName.Split(","[0])[4];
 						Player4Kills=GuiKills;
 						Player4Pos=GuiPlace;
 						Player4Spec=GuiIsSpec;
-						Player4Numb=Fenrato.numb;
+						Player4Numb=Xavier.numb;
 						Player4Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
-					if(Fenrato.numb == 5){
+					if(Xavier.numb == 5){
 						if(GuiName!=string.Empty) Player5Name=GuiName.Split(","[0])[4];
 						Player5Kills=GuiKills;
 						Player5Pos=GuiPlace;
 						Player5Spec=GuiIsSpec;
-						Player5Numb=Fenrato.numb;
+						Player5Numb=Xavier.numb;
 						Player5Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
-					if(Fenrato.numb == 6){
+					if(Xavier.numb == 6){
 						if(GuiName!=string.Empty) Player6Name=GuiName.Split(","[0])[4];
 						Player6Kills=GuiKills;
 						Player6Pos=GuiPlace;
 						Player6Spec=GuiIsSpec;
-						Player6Numb=Fenrato.numb;
+						Player6Numb=Xavier.numb;
 						Player6Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 				
@@ -269,8 +269,8 @@ public class Scoreboard : MonoBehaviour {
 			
 		}
 		
-		Fenrato.SpectatorCount = Fenrato.Player1Spec + Fenrato.Player2Spec + Fenrato.Player3Spec + Fenrato.Player4Spec + Fenrato.Player5Spec + Fenrato.Player6Spec;
-		Fenrato.ActualPlayersIngameCount=PlayersAct;
+		Xavier.SpectatorCount = Xavier.Player1Spec + Xavier.Player2Spec + Xavier.Player3Spec + Xavier.Player4Spec + Xavier.Player5Spec + Xavier.Player6Spec;
+		Xavier.ActualPlayersIngameCount=PlayersAct;
 	}
 	
 	public void OnGUI(){
@@ -278,10 +278,10 @@ public class Scoreboard : MonoBehaviour {
 			GUI.skin.font=font;
 			
 			numb = 0;
-			while(numb < Fenrato.PlayerCount){
+			while(numb < Xavier.PlayerCount){
 				numb++;
 				
-				if(Fenrato.MatchFinish == 0){
+				if(Xavier.MatchFinish == 0){
 					if(Player1Numb == numb && Player1Kills != -1){
 						GUI.color=Player1Col;
 						if(Player1Spec == 1) GUI.color*=0.5f;
@@ -410,7 +410,7 @@ public class Scoreboard : MonoBehaviour {
 					}
 				}
 				
-				if(Fenrato.MatchFinish == 1 && Fenrato.MatchFinishShow==1){
+				if(Xavier.MatchFinish == 1 && Xavier.MatchFinishShow==1){
 					if(Player1Numb == numb && Player1Kills != -1){
 						GUI.color=Player1Col;
 						if(Player1Spec == 1) GUI.color*=0.5f;

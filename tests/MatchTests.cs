@@ -8,7 +8,7 @@ public class MatchTests
 {
 	const string US = "app-us.exitgamescloud.com";
 
-	static XavierSC Fen { get { return Game.Get<XavierSC>("PlayerName"); } }
+	static XavierSC Xavier { get { return Game.Get<XavierSC>("PlayerName"); } }
 
 	// Another client in our room, named "ID,r,g,b,name" once its room ID is known.
 	static PhotonClient Join(string name, string rgb)
@@ -113,7 +113,7 @@ public class MatchTests
 		bob.SetTransform(new Vector3(-5f, 2000f, 5f), Vector3.one, Vector3.zero);
 		Host.Run(4.1f);
 		Assert.True(Host.Shows("Load") && Host.Shows("Bob"));
-		Assert.Equal(2, Fen.SpectatorCount);
+		Assert.Equal(2, Xavier.SpectatorCount);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -137,11 +137,11 @@ public class MatchTests
 		Assert.Equal(1, Count(ann, "WarmupDeath", "1"));
 		ann.RPC("SendKill", PhotonTargets.MasterClient, "2", "3");
 		Host.Step(2);
-		Assert.Equal(1, Fen.Player2Kills);
-		Fen.Player2Kills = 29;
+		Assert.Equal(1, Xavier.Player2Kills);
+		Xavier.Player2Kills = 29;
 		ann.RPC("SendKill", PhotonTargets.MasterClient, "2", "3");
 		Host.Step(2);
-		Assert.Equal(29, Fen.Player2Kills);
+		Assert.Equal(29, Xavier.Player2Kills);
 		bob.RPC("SendLife", PhotonTargets.Others, "3", 0f, 1f, 5f);
 		Host.Step(2);
 		ann.RPC("SendKill", PhotonTargets.MasterClient, "2", "3");
@@ -169,7 +169,7 @@ public class MatchTests
 		ann.Leave();
 		Host.Run(2.2f);
 		Assert.True(Host.Shows("- Finish! -"));
-		Assert.Equal(PhotonNetwork.playerName, Fen.MatchWinner);
+		Assert.Equal(PhotonNetwork.playerName, Xavier.MatchWinner);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -219,7 +219,7 @@ public class MatchTests
 		Play.Ranked();
 		PhotonClient ann = Join("Ann", "0.3,0.5,0.7");
 		Await("2");
-		Fen.Player1Kills = 30;
+		Xavier.Player1Kills = 30;
 		Assert.True(Game.Until(delegate { return Host.Shows("- Map Voting -"); }, 5.5f));
 		Assert.Equal("0 0 0", Votes());
 		Vote(0);
@@ -234,7 +234,7 @@ public class MatchTests
 		Host.Run(1f);
 		Assert.True(Host.Shows("24 seconds"));
 		Assert.Equal(1, Count(ann, "MapVoteCounterFunc", 24));
-		Fen.MapVoteCounter = 3;
+		Xavier.MapVoteCounter = 3;
 		Assert.True(Game.Until(delegate { return oldMap == null; }, 3.5f));
 		Assert.Equal("DM-UbahnV1", Application.loadedLevelName);
 		Assert.Equal("DM-UbahnV1", PhotonNetwork.room.customProperties["levelName"]);
@@ -251,7 +251,7 @@ public class MatchTests
 		Await("2");
 		ann.SetTransform(new Vector3(5f, 1f, 5f), Vector3.one, Vector3.zero);
 		Host.Run(1.1f);
-		Assert.Equal(0, Fen.Warmup);
+		Assert.Equal(0, Xavier.Warmup);
 		Assert.True(ShowsEnding(". Ann"));
 		Assert.False(Host.Shows("Load"));
 		Assert.Equal(errors, Host.Errors.Count);

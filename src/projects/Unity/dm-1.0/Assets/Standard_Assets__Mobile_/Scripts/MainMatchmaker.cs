@@ -6,7 +6,7 @@ using UnityEngine;
 [Serializable]
 public class MainMatchmaker : MonoBehaviour
 {
-	private XavierSC Fenrato;
+	private XavierSC Xavier;
 
 	private GameObject MoveCube;
 
@@ -182,41 +182,41 @@ public class MainMatchmaker : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		Fenrato = (XavierSC)GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
-		Fenrato.Pname = "anon";
-		Fenrato.numb_MM = 0;
-		Fenrato.ScoreboardUpdateRate = 0f;
-		Fenrato.Warmup = 1;
-		Fenrato.MatchFinish = 0;
-		Fenrato.MatchWinner = "none";
-		Fenrato.ShowFinalScores = 0;
-		Fenrato.MinimumPlayersToStart = 2;
-		Fenrato.MaxScore = 30;
-		Fenrato.MapVoteCounter = 25;
-		Fenrato.MapVoteCounterHelper = 0f;
-		Fenrato.TempVoteFor = 0;
-		Fenrato.VoteRoom1 = 0;
-		Fenrato.VoteUbahn = 0;
-		Fenrato.VoteCyro = 0;
+		Xavier = (XavierSC)GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
+		Xavier.Pname = "anon";
+		Xavier.numb_MM = 0;
+		Xavier.ScoreboardUpdateRate = 0f;
+		Xavier.Warmup = 1;
+		Xavier.MatchFinish = 0;
+		Xavier.MatchWinner = "none";
+		Xavier.ShowFinalScores = 0;
+		Xavier.MinimumPlayersToStart = 2;
+		Xavier.MaxScore = 30;
+		Xavier.MapVoteCounter = 25;
+		Xavier.MapVoteCounterHelper = 0f;
+		Xavier.TempVoteFor = 0;
+		Xavier.VoteRoom1 = 0;
+		Xavier.VoteUbahn = 0;
+		Xavier.VoteCyro = 0;
 		TempVoteBack = string.Empty;
-		Fenrato.WhatMapToStart = "DM-RoomV4";
-		Fenrato.TempSortingVar = string.Empty;
-		Fenrato.IsPrivateGame = 0;
-		Fenrato.IsPrivateGameName = string.Empty;
-		Fenrato.AnnouncerCounter = 0f;
-		Fenrato.KillCount = 0;
-		Fenrato.Spectate = 0;
+		Xavier.WhatMapToStart = "DM-RoomV4";
+		Xavier.TempSortingVar = string.Empty;
+		Xavier.IsPrivateGame = 0;
+		Xavier.IsPrivateGameName = string.Empty;
+		Xavier.AnnouncerCounter = 0f;
+		Xavier.KillCount = 0;
+		Xavier.Spectate = 0;
 		UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);
 		Scoreboard = (Scoreboard)GetComponent("Scoreboard");
-		Fenrato.Spectate = 0;
+		Xavier.Spectate = 0;
 		WinnerStatsSend = 0;
-		Fenrato.SpectatorCount = 0;
-		Fenrato.MatchFinish = 0;
-		Fenrato.MatchFinishShow = 0;
+		Xavier.SpectatorCount = 0;
+		Xavier.MatchFinish = 0;
+		Xavier.MatchFinishShow = 0;
 		JoinTextAlpha = 1f;
 		JoinText = string.Empty;
 		JoinStart = 0;
-		Fenrato.MatchWinner = "none";
+		Xavier.MatchWinner = "none";
 		LevelLoading = 0;
 		Screen.showCursor = false;
 		Screen.lockCursor = false;
@@ -224,29 +224,29 @@ public class MainMatchmaker : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Fenrato.LastTimeSec = Time.time + 6f;
-		Fenrato.SysTimeSec = DateTime.Now.Second;
-		Fenrato.SysTimeMilli = DateTime.Now.Millisecond;
-		Fenrato.SysTimeSecNOW = 0;
-		Fenrato.SysTimeMilliNOW = 0;
-		Fenrato.ErrorCount = 0;
+		Xavier.LastTimeSec = Time.time + 6f;
+		Xavier.SysTimeSec = DateTime.Now.Second;
+		Xavier.SysTimeMilli = DateTime.Now.Millisecond;
+		Xavier.SysTimeSecNOW = 0;
+		Xavier.SysTimeMilliNOW = 0;
+		Xavier.ErrorCount = 0;
 		HighScoresJava.GetDatas = 1;
 		float num = UnityEngine.Random.value;
 		if (!(num > 0.33f))
 		{
-			Fenrato.WhatMapToStart = "DM-RoomV4";
+			Xavier.WhatMapToStart = "DM-RoomV4";
 		}
 		else if (!(num < 0.66f))
 		{
-			Fenrato.WhatMapToStart = "DM-UbahnV1";
+			Xavier.WhatMapToStart = "DM-UbahnV1";
 		}
 		else
 		{
-			Fenrato.WhatMapToStart = "DM-CryoV1";
+			Xavier.WhatMapToStart = "DM-CryoV1";
 		}
-		print(Fenrato.WhatMapToStart);
+		print(Xavier.WhatMapToStart);
 		print(num);
-		Fenrato.Pname = PlayerName.Name;
+		Xavier.Pname = PlayerName.Name;
 		Pchat = string.Empty;
 		if (PlayerPrefs.GetInt("NEWSettings") != 1)
 		{
@@ -297,40 +297,40 @@ public class MainMatchmaker : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		if (!(Fenrato.LastTimeSec >= Time.time))
+		if (!(Xavier.LastTimeSec >= Time.time))
 		{
-			Fenrato.LastTimeSec = Time.time + 1f;
-			Fenrato.SysTimeSecNOW = 0;
-			Fenrato.SysTimeMilliNOW = 0;
-			Fenrato.SysTimeSecNOW = DateTime.Now.Second;
-			Fenrato.SysTimeMilliNOW = DateTime.Now.Millisecond;
-			if (Fenrato.SysTimeSecNOW != 0 && Fenrato.SysTimeMilliNOW != 0)
+			Xavier.LastTimeSec = Time.time + 1f;
+			Xavier.SysTimeSecNOW = 0;
+			Xavier.SysTimeMilliNOW = 0;
+			Xavier.SysTimeSecNOW = DateTime.Now.Second;
+			Xavier.SysTimeMilliNOW = DateTime.Now.Millisecond;
+			if (Xavier.SysTimeSecNOW != 0 && Xavier.SysTimeMilliNOW != 0)
 			{
-				if (!(Fenrato.SysTimeSecNOW + (float)Fenrato.SysTimeMilliNOW * 0.001f - ((float)Fenrato.SysTimeSec + (float)Fenrato.SysTimeMilli * 0.001f) > 0.8f) && !(Fenrato.SysTimeSecNOW + (float)Fenrato.SysTimeMilliNOW * 0.001f - ((float)Fenrato.SysTimeSec + (float)Fenrato.SysTimeMilli * 0.001f) <= 0f))
+				if (!(Xavier.SysTimeSecNOW + (float)Xavier.SysTimeMilliNOW * 0.001f - ((float)Xavier.SysTimeSec + (float)Xavier.SysTimeMilli * 0.001f) > 0.8f) && !(Xavier.SysTimeSecNOW + (float)Xavier.SysTimeMilliNOW * 0.001f - ((float)Xavier.SysTimeSec + (float)Xavier.SysTimeMilli * 0.001f) <= 0f))
 				{
-					if (Fenrato.SysTimeSec != 0 && Fenrato.SysTimeMilli != 0)
+					if (Xavier.SysTimeSec != 0 && Xavier.SysTimeMilli != 0)
 					{
-						Fenrato.ErrorCount++;
-						if (Fenrato.ErrorCount > 5)
+						Xavier.ErrorCount++;
+						if (Xavier.ErrorCount > 5)
 						{
 							PhotonNetwork.Disconnect();
 							Application.LoadLevel("EMPTY");
 							UnityEngine.Object.Destroy(gameObject);
 						}
-						print(Fenrato.SysTimeSec);
-						print(Fenrato.SysTimeMilli);
-						print(Fenrato.SysTimeSecNOW);
-						print(Fenrato.SysTimeMilliNOW);
-						print(Fenrato.SysTimeSecNOW + (float)Fenrato.SysTimeMilliNOW * 0.001f - ((float)Fenrato.SysTimeSec + (float)Fenrato.SysTimeMilli * 0.001f));
-						print(Fenrato.LastTimeSec + "   " + Time.time);
+						print(Xavier.SysTimeSec);
+						print(Xavier.SysTimeMilli);
+						print(Xavier.SysTimeSecNOW);
+						print(Xavier.SysTimeMilliNOW);
+						print(Xavier.SysTimeSecNOW + (float)Xavier.SysTimeMilliNOW * 0.001f - ((float)Xavier.SysTimeSec + (float)Xavier.SysTimeMilli * 0.001f));
+						print(Xavier.LastTimeSec + "   " + Time.time);
 					}
 					else
 					{
-						Fenrato.ErrorCount = 0;
+						Xavier.ErrorCount = 0;
 					}
 				}
-				Fenrato.SysTimeSec = DateTime.Now.Second;
-				Fenrato.SysTimeMilli = DateTime.Now.Millisecond;
+				Xavier.SysTimeSec = DateTime.Now.Second;
+				Xavier.SysTimeMilli = DateTime.Now.Millisecond;
 			}
 		}
 		if (Application.loadedLevelName == "START")
@@ -397,7 +397,7 @@ public class MainMatchmaker : MonoBehaviour
 				MainSettings.GoPlayerCounts = 1;
 			}
 		}
-		if (HighScoresJava.PLAYERPLACE == 1 && Application.loadedLevelName != "START" && Fenrato.MatchFinish == 1 && WinnerStatsSend == 0 && HighScoresJava.WinnerDO == 1)
+		if (HighScoresJava.PLAYERPLACE == 1 && Application.loadedLevelName != "START" && Xavier.MatchFinish == 1 && WinnerStatsSend == 0 && HighScoresJava.WinnerDO == 1)
 		{
 			WinnerStatsSend = 1;
 			photonView.RPC("MatchWinnerStatsSend", PhotonTargets.All, "Ranked: " + HighScoresJava.WinnerRank + " | Wins: " + HighScoresJava.WinnerScore);
@@ -411,83 +411,83 @@ public class MainMatchmaker : MonoBehaviour
 		{
 			AnnouncerObject = GameObject.Find("announcer");
 		}
-		if (Fenrato.AnnouncerCounter == 3f)
+		if (Xavier.AnnouncerCounter == 3f)
 		{
-			if (Fenrato.KillCount == 2)
+			if (Xavier.KillCount == 2)
 			{
 				AnnouncerTextAlpha = 2f;
 				AnnouncerText = "- Doublekill! -";
 				kill_img = Doublekill_img;
 				AnnouncerScale = 0.9f;
 				AnnouncerScaleGo = 1;
-				if (Fenrato.Warmup == 0)
+				if (Xavier.Warmup == 0)
 				{
-					KongAPI.KongDK = Fenrato.KillCount;
+					KongAPI.KongDK = Xavier.KillCount;
 					KongAPI.KongDK_do = 1;
 				}
 			}
-			if (Fenrato.KillCount == 3)
+			if (Xavier.KillCount == 3)
 			{
 				AnnouncerTextAlpha = 2f;
 				AnnouncerText = "- Triplekill! -";
 				kill_img = Tripplekill_img;
 				AnnouncerScale = 0.9f;
 				AnnouncerScaleGo = 1;
-				if (Fenrato.Warmup == 0)
+				if (Xavier.Warmup == 0)
 				{
-					KongAPI.KongDK = Fenrato.KillCount;
+					KongAPI.KongDK = Xavier.KillCount;
 					KongAPI.KongDK_do = 1;
 				}
 			}
-			if (Fenrato.KillCount == 4)
+			if (Xavier.KillCount == 4)
 			{
 				AnnouncerTextAlpha = 2f;
 				AnnouncerText = "- Megakill! -";
 				kill_img = Megakill_img;
 				AnnouncerScale = 0.9f;
 				AnnouncerScaleGo = 1;
-				if (Fenrato.Warmup == 0)
+				if (Xavier.Warmup == 0)
 				{
-					KongAPI.KongDK = Fenrato.KillCount;
+					KongAPI.KongDK = Xavier.KillCount;
 					KongAPI.KongDK_do = 1;
 				}
 			}
-			if (Fenrato.KillCount == 5)
+			if (Xavier.KillCount == 5)
 			{
 				AnnouncerTextAlpha = 2f;
 				AnnouncerText = "- Ultrakill! -";
 				kill_img = Ultrakill_img;
 				AnnouncerScale = 0.9f;
 				AnnouncerScaleGo = 1;
-				if (Fenrato.Warmup == 0)
+				if (Xavier.Warmup == 0)
 				{
-					KongAPI.KongDK = Fenrato.KillCount;
+					KongAPI.KongDK = Xavier.KillCount;
 					KongAPI.KongDK_do = 1;
 				}
 			}
-			if (Fenrato.KillCount == 6)
+			if (Xavier.KillCount == 6)
 			{
 				AnnouncerTextAlpha = 2f;
 				AnnouncerText = "- Monsterkill! -";
 				kill_img = Monsterkill_img;
 				AnnouncerScale = 0.9f;
 				AnnouncerScaleGo = 1;
-				if (Fenrato.Warmup == 0)
+				if (Xavier.Warmup == 0)
 				{
-					KongAPI.KongDK = Fenrato.KillCount;
+					KongAPI.KongDK = Xavier.KillCount;
 					KongAPI.KongDK_do = 1;
 				}
 			}
-			if (Fenrato.KillCount >= 7)
+			if (Xavier.KillCount >= 7)
 			{
 				AnnouncerTextAlpha = 2f;
 				AnnouncerText = "- Holyshit! -";
 				kill_img = Holyshit_img;
 				AnnouncerScale = 0.9f;
 				AnnouncerScaleGo = 1;
-				if (Fenrato.Warmup == 0)
+				if (Xavier.Warmup == 0)
 				{
-					KongAPI.KongDK = Fenrato.KillCount;
+					KongAPI.KongDK = Xavier.KillCount;
 					KongAPI.KongDK_do = 1;
 				}
 			}
@@ -514,11 +514,11 @@ public class MainMatchmaker : MonoBehaviour
 		{
 			AnnouncerTextAlpha = 0f;
 		}
-		Fenrato.AnnouncerCounter -= Time.deltaTime;
-		if (!(Fenrato.AnnouncerCounter > 0f))
+		Xavier.AnnouncerCounter -= Time.deltaTime;
+		if (!(Xavier.AnnouncerCounter > 0f))
 		{
-			Fenrato.AnnouncerCounter = 0f;
-			Fenrato.KillCount = 0;
+			Xavier.AnnouncerCounter = 0f;
+			Xavier.KillCount = 0;
 		}
 		SaveSettings += Time.deltaTime;
 		if (Application.loadedLevelName == "START" && !(SaveSettings < 0.5f))
@@ -544,7 +544,7 @@ public class MainMatchmaker : MonoBehaviour
 			PlayerPrefs.SetInt("FOV", MainSettings.FOV);
 			PlayerPrefs.SetInt("MouseYinv", MainSettings.MouseYinv);
 		}
-		if (Application.loadedLevelName != "START" && Fenrato.ShowFinalScores == 0 && IngameMenu.OptionsOpen == 0 && KlickAfterFullscreen == 0)
+		if (Application.loadedLevelName != "START" && Xavier.ShowFinalScores == 0 && IngameMenu.OptionsOpen == 0 && KlickAfterFullscreen == 0)
 		{
 			Screen.lockCursor = true;
 		}
@@ -598,229 +598,229 @@ public class MainMatchmaker : MonoBehaviour
 			photonView.RPC("SendLife", PhotonTargets.Others, PhotonNetwork.player.ID.ToString(), MainCam.transform.position.x, MainCam.transform.position.y, MainCam.transform.position.z);
 			Cam.IsDeath = 0;
 		}
-		if (Fenrato.MatchFinish == 1 && PhotonNetwork.isMasterClient && Fenrato.MapVoteCounter > 20 && PhotonNetwork.room.customProperties["InWarmup"].ToString() == "0")
+		if (Xavier.MatchFinish == 1 && PhotonNetwork.isMasterClient && Xavier.MapVoteCounter > 20 && PhotonNetwork.room.customProperties["InWarmup"].ToString() == "0")
 		{
 			customRoomProperties = new Hashtable();
 			customRoomProperties.Add("levelName", Application.loadedLevelName);
 			customRoomProperties.Add("InWarmup", 1);
 			PhotonNetwork.room.SetCustomProperties(customRoomProperties);
 		}
-		if (Fenrato.MatchFinish == 0)
+		if (Xavier.MatchFinish == 0)
 		{
-			if (Fenrato.Player1Kills >= Fenrato.MaxScore)
+			if (Xavier.Player1Kills >= Xavier.MaxScore)
 			{
-				Fenrato.MatchFinish = 1;
-				Fenrato.MatchWinner = Fenrato.Player1Name;
+				Xavier.MatchFinish = 1;
+				Xavier.MatchWinner = Xavier.Player1Name;
 			}
-			if (Fenrato.Player2Kills >= Fenrato.MaxScore)
+			if (Xavier.Player2Kills >= Xavier.MaxScore)
 			{
-				Fenrato.MatchFinish = 1;
-				Fenrato.MatchWinner = Fenrato.Player2Name;
+				Xavier.MatchFinish = 1;
+				Xavier.MatchWinner = Xavier.Player2Name;
 			}
-			if (Fenrato.Player3Kills >= Fenrato.MaxScore)
+			if (Xavier.Player3Kills >= Xavier.MaxScore)
 			{
-				Fenrato.MatchFinish = 1;
-				Fenrato.MatchWinner = Fenrato.Player3Name;
+				Xavier.MatchFinish = 1;
+				Xavier.MatchWinner = Xavier.Player3Name;
 			}
-			if (Fenrato.Player4Kills >= Fenrato.MaxScore)
+			if (Xavier.Player4Kills >= Xavier.MaxScore)
 			{
-				Fenrato.MatchFinish = 1;
-				Fenrato.MatchWinner = Fenrato.Player4Name;
+				Xavier.MatchFinish = 1;
+				Xavier.MatchWinner = Xavier.Player4Name;
 			}
-			if (Fenrato.Player5Kills >= Fenrato.MaxScore)
+			if (Xavier.Player5Kills >= Xavier.MaxScore)
 			{
-				Fenrato.MatchFinish = 1;
-				Fenrato.MatchWinner = Fenrato.Player5Name;
+				Xavier.MatchFinish = 1;
+				Xavier.MatchWinner = Xavier.Player5Name;
 			}
-			if (Fenrato.Player6Kills >= Fenrato.MaxScore)
+			if (Xavier.Player6Kills >= Xavier.MaxScore)
 			{
-				Fenrato.MatchFinish = 1;
-				Fenrato.MatchWinner = Fenrato.Player6Name;
+				Xavier.MatchFinish = 1;
+				Xavier.MatchWinner = Xavier.Player6Name;
 			}
 			LateJoined = -1;
-			if (Fenrato.MatchFinish == 1 && PhotonNetwork.isMasterClient)
+			if (Xavier.MatchFinish == 1 && PhotonNetwork.isMasterClient)
 			{
 				customRoomProperties = new Hashtable();
 				customRoomProperties.Add("levelName", Application.loadedLevelName);
 				customRoomProperties.Add("InWarmup", 1);
 				PhotonNetwork.room.SetCustomProperties(customRoomProperties);
-				photonView.RPC("WarmupToZeroAndTheWinner", PhotonTargets.Others, Fenrato.MatchWinner);
-				Fenrato.numb_MM = 0;
-				Fenrato.Player1TakeOutList_MM = 0;
-				Fenrato.Player2TakeOutList_MM = 0;
-				Fenrato.Player3TakeOutList_MM = 0;
-				Fenrato.Player4TakeOutList_MM = 0;
-				Fenrato.Player5TakeOutList_MM = 0;
-				Fenrato.Player6TakeOutList_MM = 0;
-				Fenrato.GuiKills_MM = 0;
-				Fenrato.GuiDeaths_MM = 0;
-				Fenrato.GuiName_MM = string.Empty;
-				Fenrato.GuiPlace_MM = 0;
-				Fenrato.GuiKillsB4_MM = 0;
-				Fenrato.GuiPlaceSub_MM = 0;
-				Fenrato.Player1Place_MM = 0;
-				Fenrato.Player2Place_MM = 0;
-				Fenrato.Player3Place_MM = 0;
-				Fenrato.Player4Place_MM = 0;
-				Fenrato.Player5Place_MM = 0;
-				Fenrato.Player6Place_MM = 0;
-				while (Fenrato.numb_MM < 6)
+				photonView.RPC("WarmupToZeroAndTheWinner", PhotonTargets.Others, Xavier.MatchWinner);
+				Xavier.numb_MM = 0;
+				Xavier.Player1TakeOutList_MM = 0;
+				Xavier.Player2TakeOutList_MM = 0;
+				Xavier.Player3TakeOutList_MM = 0;
+				Xavier.Player4TakeOutList_MM = 0;
+				Xavier.Player5TakeOutList_MM = 0;
+				Xavier.Player6TakeOutList_MM = 0;
+				Xavier.GuiKills_MM = 0;
+				Xavier.GuiDeaths_MM = 0;
+				Xavier.GuiName_MM = string.Empty;
+				Xavier.GuiPlace_MM = 0;
+				Xavier.GuiKillsB4_MM = 0;
+				Xavier.GuiPlaceSub_MM = 0;
+				Xavier.Player1Place_MM = 0;
+				Xavier.Player2Place_MM = 0;
+				Xavier.Player3Place_MM = 0;
+				Xavier.Player4Place_MM = 0;
+				Xavier.Player5Place_MM = 0;
+				Xavier.Player6Place_MM = 0;
+				while (Xavier.numb_MM < 6)
 				{
-					Fenrato.numb_MM++;
-					Fenrato.GuiName_MM = "none";
-					Fenrato.GuiKills_MM = -2;
-					Fenrato.GuiDeaths_MM = -2;
-					if (Fenrato.Player1TakeOutList_MM == 0 && Fenrato.GuiKills_MM < Fenrato.Player1Kills)
+					Xavier.numb_MM++;
+					Xavier.GuiName_MM = "none";
+					Xavier.GuiKills_MM = -2;
+					Xavier.GuiDeaths_MM = -2;
+					if (Xavier.Player1TakeOutList_MM == 0 && Xavier.GuiKills_MM < Xavier.Player1Kills)
 					{
-						Fenrato.GuiName_MM = Fenrato.Player1Name;
-						Fenrato.GuiKills_MM = Fenrato.Player1Kills;
-						Fenrato.GuiDeaths_MM = Fenrato.Player1Deaths;
+						Xavier.GuiName_MM = Xavier.Player1Name;
+						Xavier.GuiKills_MM = Xavier.Player1Kills;
+						Xavier.GuiDeaths_MM = Xavier.Player1Deaths;
 					}
-					if (Fenrato.Player2TakeOutList_MM == 0 && Fenrato.GuiKills_MM < Fenrato.Player2Kills)
+					if (Xavier.Player2TakeOutList_MM == 0 && Xavier.GuiKills_MM < Xavier.Player2Kills)
 					{
-						Fenrato.GuiName_MM = Fenrato.Player2Name;
-						Fenrato.GuiKills_MM = Fenrato.Player2Kills;
-						Fenrato.GuiDeaths_MM = Fenrato.Player2Deaths;
+						Xavier.GuiName_MM = Xavier.Player2Name;
+						Xavier.GuiKills_MM = Xavier.Player2Kills;
+						Xavier.GuiDeaths_MM = Xavier.Player2Deaths;
 					}
-					if (Fenrato.Player3TakeOutList_MM == 0 && Fenrato.GuiKills_MM < Fenrato.Player3Kills)
+					if (Xavier.Player3TakeOutList_MM == 0 && Xavier.GuiKills_MM < Xavier.Player3Kills)
 					{
-						Fenrato.GuiName_MM = Fenrato.Player3Name;
-						Fenrato.GuiKills_MM = Fenrato.Player3Kills;
-						Fenrato.GuiDeaths_MM = Fenrato.Player3Deaths;
+						Xavier.GuiName_MM = Xavier.Player3Name;
+						Xavier.GuiKills_MM = Xavier.Player3Kills;
+						Xavier.GuiDeaths_MM = Xavier.Player3Deaths;
 					}
-					if (Fenrato.Player4TakeOutList_MM == 0 && Fenrato.GuiKills_MM < Fenrato.Player4Kills)
+					if (Xavier.Player4TakeOutList_MM == 0 && Xavier.GuiKills_MM < Xavier.Player4Kills)
 					{
-						Fenrato.GuiName_MM = Fenrato.Player4Name;
-						Fenrato.GuiKills_MM = Fenrato.Player4Kills;
-						Fenrato.GuiDeaths_MM = Fenrato.Player4Deaths;
+						Xavier.GuiName_MM = Xavier.Player4Name;
+						Xavier.GuiKills_MM = Xavier.Player4Kills;
+						Xavier.GuiDeaths_MM = Xavier.Player4Deaths;
 					}
-					if (Fenrato.Player5TakeOutList_MM == 0 && Fenrato.GuiKills_MM < Fenrato.Player5Kills)
+					if (Xavier.Player5TakeOutList_MM == 0 && Xavier.GuiKills_MM < Xavier.Player5Kills)
 					{
-						Fenrato.GuiName_MM = Fenrato.Player5Name;
-						Fenrato.GuiKills_MM = Fenrato.Player5Kills;
-						Fenrato.GuiDeaths_MM = Fenrato.Player5Deaths;
+						Xavier.GuiName_MM = Xavier.Player5Name;
+						Xavier.GuiKills_MM = Xavier.Player5Kills;
+						Xavier.GuiDeaths_MM = Xavier.Player5Deaths;
 					}
-					if (Fenrato.Player6TakeOutList_MM == 0 && Fenrato.GuiKills_MM < Fenrato.Player6Kills)
+					if (Xavier.Player6TakeOutList_MM == 0 && Xavier.GuiKills_MM < Xavier.Player6Kills)
 					{
-						Fenrato.GuiName_MM = Fenrato.Player6Name;
-						Fenrato.GuiKills_MM = Fenrato.Player6Kills;
-						Fenrato.GuiDeaths_MM = Fenrato.Player6Deaths;
+						Xavier.GuiName_MM = Xavier.Player6Name;
+						Xavier.GuiKills_MM = Xavier.Player6Kills;
+						Xavier.GuiDeaths_MM = Xavier.Player6Deaths;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player1Name)
+					if (Xavier.GuiName_MM == Xavier.Player1Name)
 					{
-						Fenrato.Player1TakeOutList_MM = 1;
+						Xavier.Player1TakeOutList_MM = 1;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player2Name)
+					if (Xavier.GuiName_MM == Xavier.Player2Name)
 					{
-						Fenrato.Player2TakeOutList_MM = 1;
+						Xavier.Player2TakeOutList_MM = 1;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player3Name)
+					if (Xavier.GuiName_MM == Xavier.Player3Name)
 					{
-						Fenrato.Player3TakeOutList_MM = 1;
+						Xavier.Player3TakeOutList_MM = 1;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player4Name)
+					if (Xavier.GuiName_MM == Xavier.Player4Name)
 					{
-						Fenrato.Player4TakeOutList_MM = 1;
+						Xavier.Player4TakeOutList_MM = 1;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player5Name)
+					if (Xavier.GuiName_MM == Xavier.Player5Name)
 					{
-						Fenrato.Player5TakeOutList_MM = 1;
+						Xavier.Player5TakeOutList_MM = 1;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player6Name)
+					if (Xavier.GuiName_MM == Xavier.Player6Name)
 					{
-						Fenrato.Player6TakeOutList_MM = 1;
+						Xavier.Player6TakeOutList_MM = 1;
 					}
-					if (Fenrato.GuiKillsB4_MM != Fenrato.GuiKills_MM)
+					if (Xavier.GuiKillsB4_MM != Xavier.GuiKills_MM)
 					{
-						Fenrato.GuiPlaceSub_MM++;
+						Xavier.GuiPlaceSub_MM++;
 					}
-					Fenrato.GuiPlace_MM = Fenrato.GuiPlaceSub_MM;
-					Fenrato.GuiKillsB4_MM = Fenrato.GuiKills_MM;
-					if (Fenrato.GuiName_MM == Fenrato.Player1Name)
+					Xavier.GuiPlace_MM = Xavier.GuiPlaceSub_MM;
+					Xavier.GuiKillsB4_MM = Xavier.GuiKills_MM;
+					if (Xavier.GuiName_MM == Xavier.Player1Name)
 					{
-						Fenrato.Player1Place_MM = Fenrato.GuiPlace_MM;
+						Xavier.Player1Place_MM = Xavier.GuiPlace_MM;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player2Name)
+					if (Xavier.GuiName_MM == Xavier.Player2Name)
 					{
-						Fenrato.Player2Place_MM = Fenrato.GuiPlace_MM;
+						Xavier.Player2Place_MM = Xavier.GuiPlace_MM;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player3Name)
+					if (Xavier.GuiName_MM == Xavier.Player3Name)
 					{
-						Fenrato.Player3Place_MM = Fenrato.GuiPlace_MM;
+						Xavier.Player3Place_MM = Xavier.GuiPlace_MM;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player4Name)
+					if (Xavier.GuiName_MM == Xavier.Player4Name)
 					{
-						Fenrato.Player4Place_MM = Fenrato.GuiPlace_MM;
+						Xavier.Player4Place_MM = Xavier.GuiPlace_MM;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player5Name)
+					if (Xavier.GuiName_MM == Xavier.Player5Name)
 					{
-						Fenrato.Player5Place_MM = Fenrato.GuiPlace_MM;
+						Xavier.Player5Place_MM = Xavier.GuiPlace_MM;
 					}
-					if (Fenrato.GuiName_MM == Fenrato.Player6Name)
+					if (Xavier.GuiName_MM == Xavier.Player6Name)
 					{
-						Fenrato.Player6Place_MM = Fenrato.GuiPlace_MM;
+						Xavier.Player6Place_MM = Xavier.GuiPlace_MM;
 					}
 				}
-				photonView.RPC("Points", PhotonTargets.All, Fenrato.Player1Name, Fenrato.Player1Place_MM, Fenrato.Player2Name, Fenrato.Player2Place_MM, Fenrato.Player3Name, Fenrato.Player3Place_MM, Fenrato.Player4Name, Fenrato.Player4Place_MM, Fenrato.Player5Name, Fenrato.Player5Place_MM, Fenrato.Player6Name, Fenrato.Player6Place_MM);
-				Fenrato.ScoreboardUpdateRate = 1f;
+				photonView.RPC("Points", PhotonTargets.All, Xavier.Player1Name, Xavier.Player1Place_MM, Xavier.Player2Name, Xavier.Player2Place_MM, Xavier.Player3Name, Xavier.Player3Place_MM, Xavier.Player4Name, Xavier.Player4Place_MM, Xavier.Player5Name, Xavier.Player5Place_MM, Xavier.Player6Name, Xavier.Player6Place_MM);
+				Xavier.ScoreboardUpdateRate = 1f;
 			}
 		}
-		if (Fenrato.Warmup != 0)
+		if (Xavier.Warmup != 0)
 		{
-			if (Fenrato.Player1Kills > 0)
+			if (Xavier.Player1Kills > 0)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 			}
-			if (Fenrato.Player2Kills > 0)
+			if (Xavier.Player2Kills > 0)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 			}
-			if (Fenrato.Player3Kills > 0)
+			if (Xavier.Player3Kills > 0)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 			}
-			if (Fenrato.Player4Kills > 0)
+			if (Xavier.Player4Kills > 0)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 			}
-			if (Fenrato.Player5Kills > 0)
+			if (Xavier.Player5Kills > 0)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 			}
-			if (Fenrato.Player6Kills > 0)
+			if (Xavier.Player6Kills > 0)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 			}
 		}
-		if ((Fenrato.Player1Kills > 0 || Fenrato.Player2Kills > 0 || Fenrato.Player3Kills > 0 || Fenrato.Player4Kills > 0 || Fenrato.Player5Kills > 0 || Fenrato.Player6Kills > 0) && HighScoresJava.STARTGAME == 0 && Fenrato.IsPrivateGame == 0 && Fenrato.MatchFinish == 0 && Fenrato.Spectate != 1)
+		if ((Xavier.Player1Kills > 0 || Xavier.Player2Kills > 0 || Xavier.Player3Kills > 0 || Xavier.Player4Kills > 0 || Xavier.Player5Kills > 0 || Xavier.Player6Kills > 0) && HighScoresJava.STARTGAME == 0 && Xavier.IsPrivateGame == 0 && Xavier.MatchFinish == 0 && Xavier.Spectate != 1)
 		{
 			MoveCubeScript = (MoveCube)GameObject.Find(PhotonNetwork.player.ID.ToString()).GetComponent("MoveCube");
 			if (MoveCubeScript.IsDeath == 0)
 			{
 				print("NJNJHHHH");
-				HighScoresJava.PLAYERTOUPDATE = Fenrato.Pname;
+				HighScoresJava.PLAYERTOUPDATE = Xavier.Pname;
 				HighScoresJava.STARTGAME = 1;
 			}
 		}
-		if (Fenrato.MatchFinish == 1 && Fenrato.MatchFinishShow == 0)
+		if (Xavier.MatchFinish == 1 && Xavier.MatchFinishShow == 0)
 		{
 			if (!(MatchFinishShowTimer < 0f))
 			{
 				MatchFinishShowTimer -= Time.deltaTime;
 			}
-			else if (Fenrato.MatchWinner != "none")
+			else if (Xavier.MatchWinner != "none")
 			{
-				Fenrato.MatchFinishShow = 1;
+				Xavier.MatchFinishShow = 1;
 			}
 		}
-		if (Fenrato.MatchFinishShow == 1 && Fenrato.ShowFinalScores == 0)
+		if (Xavier.MatchFinishShow == 1 && Xavier.ShowFinalScores == 0)
 		{
 			UnityEngine.Object.Instantiate(Resources.Load("WinnerGuiW"), new Vector3(0.5f, 1f, 0f), Quaternion.Euler(0f, 0f, 0f));
-			Fenrato.ShowFinalScores = 1;
-			if (Fenrato.MatchWinner.Split(","[0])[0] != PhotonNetwork.player.ID.ToString())
+			Xavier.ShowFinalScores = 1;
+			if (Xavier.MatchWinner.Split(","[0])[0] != PhotonNetwork.player.ID.ToString())
 			{
 				WinnerScreen = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("WinningScreen,100.0,100.0,100.0"), new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
-				WinnerScreen.name = "WinningScreen," + Fenrato.MatchWinner.Split(","[0])[1] + "," + Fenrato.MatchWinner.Split(","[0])[2] + "," + Fenrato.MatchWinner.Split(","[0])[3];
+				WinnerScreen.name = "WinningScreen," + Xavier.MatchWinner.Split(","[0])[1] + "," + Xavier.MatchWinner.Split(","[0])[2] + "," + Xavier.MatchWinner.Split(","[0])[3];
 				MoveCubeScript = (MoveCube)GameObject.Find(PhotonNetwork.player.ID.ToString()).GetComponent("MoveCube");
 				MoveCubeScript.DontDestroyRigidbody = 1;
 				if (MoveCubeScript.IsDeath == 0)
@@ -828,10 +828,10 @@ public class MainMatchmaker : MonoBehaviour
 					MoveCubeScript.IsDeath = 1;
 				}
 			}
-			if (Fenrato.MatchWinner.Split(","[0])[0] == PhotonNetwork.player.ID.ToString())
+			if (Xavier.MatchWinner.Split(","[0])[0] == PhotonNetwork.player.ID.ToString())
 			{
 				WinnerScreen = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("WinningScreen,100.0,100.0,100.0"), new Vector3(0f, 0f, 0f), Quaternion.Euler(0f, 0f, 0f));
-				WinnerScreen.name = "WinningScreen," + Fenrato.MatchWinner.Split(","[0])[1] + "," + Fenrato.MatchWinner.Split(","[0])[2] + "," + Fenrato.MatchWinner.Split(","[0])[3];
+				WinnerScreen.name = "WinningScreen," + Xavier.MatchWinner.Split(","[0])[1] + "," + Xavier.MatchWinner.Split(","[0])[2] + "," + Xavier.MatchWinner.Split(","[0])[3];
 				if (GameObject.Find("DeathCameraDummy") != null)
 				{
 					UnityEngine.Object.Destroy(GameObject.Find("DeathCameraDummy"));
@@ -845,44 +845,44 @@ public class MainMatchmaker : MonoBehaviour
 				ScriptMyDeathCam.DontCollide = 1;
 			}
 		}
-		if (Fenrato.ShowFinalScores == 1 && PhotonNetwork.isMasterClient)
+		if (Xavier.ShowFinalScores == 1 && PhotonNetwork.isMasterClient)
 		{
-			Fenrato.MapVoteCounterHelper += Time.deltaTime;
-			if (!(Fenrato.MapVoteCounterHelper < 1f))
+			Xavier.MapVoteCounterHelper += Time.deltaTime;
+			if (!(Xavier.MapVoteCounterHelper < 1f))
 			{
-				Fenrato.MapVoteCounterHelper = 0f;
-				Fenrato.MapVoteCounter--;
-				photonView.RPC("MapVoteCounterFunc", PhotonTargets.Others, Fenrato.MapVoteCounter, Fenrato.VoteRoom1, Fenrato.VoteUbahn, Fenrato.VoteCyro);
-				if (Fenrato.MapVoteCounter <= 0)
+				Xavier.MapVoteCounterHelper = 0f;
+				Xavier.MapVoteCounter--;
+				photonView.RPC("MapVoteCounterFunc", PhotonTargets.Others, Xavier.MapVoteCounter, Xavier.VoteRoom1, Xavier.VoteUbahn, Xavier.VoteCyro);
+				if (Xavier.MapVoteCounter <= 0)
 				{
-					if (Fenrato.VoteRoom1 >= Fenrato.VoteUbahn)
+					if (Xavier.VoteRoom1 >= Xavier.VoteUbahn)
 					{
-						if (Fenrato.VoteRoom1 >= Fenrato.VoteCyro)
+						if (Xavier.VoteRoom1 >= Xavier.VoteCyro)
 						{
-							Fenrato.TempSortingVar = "DM-RoomV4";
+							Xavier.TempSortingVar = "DM-RoomV4";
 						}
 						else
 						{
-							Fenrato.TempSortingVar = "DM-CryoV1";
+							Xavier.TempSortingVar = "DM-CryoV1";
 						}
 					}
-					else if (Fenrato.VoteUbahn >= Fenrato.VoteCyro)
+					else if (Xavier.VoteUbahn >= Xavier.VoteCyro)
 					{
-						Fenrato.TempSortingVar = "DM-UbahnV1";
+						Xavier.TempSortingVar = "DM-UbahnV1";
 					}
 					else
 					{
-						Fenrato.TempSortingVar = "DM-CryoV1";
+						Xavier.TempSortingVar = "DM-CryoV1";
 					}
 					customRoomProperties = new Hashtable();
-					customRoomProperties.Add("levelName", Fenrato.TempSortingVar);
+					customRoomProperties.Add("levelName", Xavier.TempSortingVar);
 					customRoomProperties.Add("InWarmup", 1);
 					PhotonNetwork.room.SetCustomProperties(customRoomProperties);
-					Fenrato.WhatMapToStart = Fenrato.TempSortingVar;
+					Xavier.WhatMapToStart = Xavier.TempSortingVar;
 				}
 			}
 		}
-		if (Application.loadedLevelName != "START" && Fenrato.MapVoteCounter == 0 && LevelLoading == 0)
+		if (Application.loadedLevelName != "START" && Xavier.MapVoteCounter == 0 && LevelLoading == 0)
 		{
 			LOADLEVEL();
 		}
@@ -911,10 +911,10 @@ public class MainMatchmaker : MonoBehaviour
 		}
 		if (Application.loadedLevelName != "START")
 		{
-			if (Fenrato.ActualPlayersIngameCount != LastPlayerCount)
+			if (Xavier.ActualPlayersIngameCount != LastPlayerCount)
 			{
 				LastPlayerCountTimer = 2f;
-				LastPlayerCount = Fenrato.ActualPlayersIngameCount;
+				LastPlayerCount = Xavier.ActualPlayersIngameCount;
 			}
 			if (LastPlayerCountTimer != 0f)
 			{
@@ -922,12 +922,12 @@ public class MainMatchmaker : MonoBehaviour
 				if (!(LastPlayerCountTimer > 0f))
 				{
 					LastPlayerCountTimer = 0f;
-					print(Fenrato.ActualPlayersIngameCount - Fenrato.SpectatorCount);
-					if (Application.loadedLevelName != "START" && PhotonNetwork.room.playerCount == 1 && Fenrato.Warmup == 0 && Fenrato.MatchFinish == 0 && MainSettings.GameType == "ranked" && (Fenrato.Spectate == 0 || Fenrato.Spectate == -1))
+					print(Xavier.ActualPlayersIngameCount - Xavier.SpectatorCount);
+					if (Application.loadedLevelName != "START" && PhotonNetwork.room.playerCount == 1 && Xavier.Warmup == 0 && Xavier.MatchFinish == 0 && MainSettings.GameType == "ranked" && (Xavier.Spectate == 0 || Xavier.Spectate == -1))
 					{
-						Fenrato.MatchFinish = 1;
-						Fenrato.MatchWinner = PhotonNetwork.playerName;
-						photonView.RPC("WarmupToZeroAndTheWinner", PhotonTargets.Others, Fenrato.MatchWinner);
+						Xavier.MatchFinish = 1;
+						Xavier.MatchWinner = PhotonNetwork.playerName;
+						photonView.RPC("WarmupToZeroAndTheWinner", PhotonTargets.Others, Xavier.MatchWinner);
 					}
 				}
 			}
@@ -938,46 +938,46 @@ public class MainMatchmaker : MonoBehaviour
 	{
 		if (PhotonNetwork.isMasterClient)
 		{
-			Fenrato.ScoreboardUpdateRate += Time.deltaTime;
+			Xavier.ScoreboardUpdateRate += Time.deltaTime;
 		}
-		if (!(Fenrato.ScoreboardUpdateRate < 1f))
+		if (!(Xavier.ScoreboardUpdateRate < 1f))
 		{
-			Fenrato.ScoreboardUpdateRate = 0f;
+			Xavier.ScoreboardUpdateRate = 0f;
 		}
-		if (Application.loadedLevelName != "START" && Fenrato.HitEnemy != "none")
+		if (Application.loadedLevelName != "START" && Xavier.HitEnemy != "none")
 		{
-			HitMoveCubeScript = (MoveCube)GameObject.Find(Fenrato.HitEnemy).GetComponent("MoveCube");
+			HitMoveCubeScript = (MoveCube)GameObject.Find(Xavier.HitEnemy).GetComponent("MoveCube");
 			HitMoveCubeScript.PulsateBeforeDeath = 1;
-			photonView.RPC("SendKill", PhotonTargets.MasterClient, PhotonNetwork.player.ID.ToString(), Fenrato.HitEnemy);
-			Fenrato.HitEnemy = "none";
+			photonView.RPC("SendKill", PhotonTargets.MasterClient, PhotonNetwork.player.ID.ToString(), Xavier.HitEnemy);
+			Xavier.HitEnemy = "none";
 		}
-		if (Application.loadedLevelName != "START" && PhotonNetwork.isMasterClient && Fenrato.ScoreboardUpdateRate == 0f)
+		if (Application.loadedLevelName != "START" && PhotonNetwork.isMasterClient && Xavier.ScoreboardUpdateRate == 0f)
 		{
-			Fenrato.numb_MM = 1;
-			photonView.RPC("UpdateStatsOnAllOtherPlayers", PhotonTargets.Others, Fenrato.Player1Name, Fenrato.Player1Kills, Fenrato.Player1Deaths, Fenrato.Player2Name, Fenrato.Player2Kills, Fenrato.Player2Deaths, Fenrato.Player3Name, Fenrato.Player3Kills, Fenrato.Player3Deaths, Fenrato.Player4Name, Fenrato.Player4Kills, Fenrato.Player4Deaths, Fenrato.Player5Name, Fenrato.Player5Kills, Fenrato.Player5Deaths, Fenrato.Player6Name, Fenrato.Player6Kills, Fenrato.Player6Deaths);
+			Xavier.numb_MM = 1;
+			photonView.RPC("UpdateStatsOnAllOtherPlayers", PhotonTargets.Others, Xavier.Player1Name, Xavier.Player1Kills, Xavier.Player1Deaths, Xavier.Player2Name, Xavier.Player2Kills, Xavier.Player2Deaths, Xavier.Player3Name, Xavier.Player3Kills, Xavier.Player3Deaths, Xavier.Player4Name, Xavier.Player4Kills, Xavier.Player4Deaths, Xavier.Player5Name, Xavier.Player5Kills, Xavier.Player5Deaths, Xavier.Player6Name, Xavier.Player6Kills, Xavier.Player6Deaths);
 		}
 		else if (Application.loadedLevelName != "START" && Scoreboard != null)
 		{
-			Fenrato.PlayerCount = PhotonNetwork.room.playerCount;
-			if (PhotonNetwork.room.playerCount >= Fenrato.MinimumPlayersToStart && PhotonNetwork.isMasterClient && Fenrato.Warmup == 1)
+			Xavier.PlayerCount = PhotonNetwork.room.playerCount;
+			if (PhotonNetwork.room.playerCount >= Xavier.MinimumPlayersToStart && PhotonNetwork.isMasterClient && Xavier.Warmup == 1)
 			{
-				Fenrato.Warmup = 0;
+				Xavier.Warmup = 0;
 				customRoomProperties = new Hashtable();
 				customRoomProperties.Add("levelName", Application.loadedLevelName);
 				customRoomProperties.Add("InWarmup", 0);
 				PhotonNetwork.room.SetCustomProperties(customRoomProperties);
-				if (HighScoresJava.STARTGAME == 0 && Fenrato.IsPrivateGame == 0)
+				if (HighScoresJava.STARTGAME == 0 && Xavier.IsPrivateGame == 0)
 				{
 					print("NJNJHHHH");
-					HighScoresJava.PLAYERTOUPDATE = Fenrato.Pname;
+					HighScoresJava.PLAYERTOUPDATE = Xavier.Pname;
 					HighScoresJava.STARTGAME = 1;
 				}
-				string p = ((!(Fenrato.Player1Name != "none")) ? "none" : Fenrato.Player1Name.Split(","[0])[0]);
-				string p2 = ((!(Fenrato.Player2Name != "none")) ? "none" : Fenrato.Player2Name.Split(","[0])[0]);
-				string p3 = ((!(Fenrato.Player3Name != "none")) ? "none" : Fenrato.Player3Name.Split(","[0])[0]);
-				string p4 = ((!(Fenrato.Player4Name != "none")) ? "none" : Fenrato.Player4Name.Split(","[0])[0]);
-				string p5 = ((!(Fenrato.Player5Name != "none")) ? "none" : Fenrato.Player5Name.Split(","[0])[0]);
-				string p6 = ((!(Fenrato.Player6Name != "none")) ? "none" : Fenrato.Player6Name.Split(","[0])[0]);
+				string p = ((!(Xavier.Player1Name != "none")) ? "none" : Xavier.Player1Name.Split(","[0])[0]);
+				string p2 = ((!(Xavier.Player2Name != "none")) ? "none" : Xavier.Player2Name.Split(","[0])[0]);
+				string p3 = ((!(Xavier.Player3Name != "none")) ? "none" : Xavier.Player3Name.Split(","[0])[0]);
+				string p4 = ((!(Xavier.Player4Name != "none")) ? "none" : Xavier.Player4Name.Split(","[0])[0]);
+				string p5 = ((!(Xavier.Player5Name != "none")) ? "none" : Xavier.Player5Name.Split(","[0])[0]);
+				string p6 = ((!(Xavier.Player6Name != "none")) ? "none" : Xavier.Player6Name.Split(","[0])[0]);
 				photonView.RPC("WarmupDeath", PhotonTargets.All, p, p2, p3, p4, p5, p6);
 			}
 			KillTextAlpha -= 0.01f;
@@ -996,7 +996,7 @@ public class MainMatchmaker : MonoBehaviour
 				JoinText = string.Empty;
 			}
 		}
-		if (Fenrato.Warmup == 0 && !(MatchHasBegunAlpha <= 0f))
+		if (Xavier.Warmup == 0 && !(MatchHasBegunAlpha <= 0f))
 		{
 			MatchHasBegunAlpha -= Time.deltaTime;
 		}
@@ -1026,14 +1026,14 @@ public class MainMatchmaker : MonoBehaviour
 
 	public virtual void OnPhotonPlayerConnected()
 	{
-		if (HighScoresJava.PLAYERPLACE == 1 && Application.loadedLevelName != "START" && Fenrato.MatchFinish == 1)
+		if (HighScoresJava.PLAYERPLACE == 1 && Application.loadedLevelName != "START" && Xavier.MatchFinish == 1)
 		{
 			photonView.RPC("MatchWinnerStatsSend", PhotonTargets.All, "Ranked: " + HighScoresJava.WinnerRank + " | Wins: " + HighScoresJava.WinnerScore);
 		}
-		if (PhotonNetwork.isMasterClient && Fenrato.Warmup == 0)
+		if (PhotonNetwork.isMasterClient && Xavier.Warmup == 0)
 		{
-			photonView.RPC("WarmupToZeroAndTheWinner", PhotonTargets.Others, Fenrato.MatchWinner);
-			Fenrato.ScoreboardUpdateRate = 1f;
+			photonView.RPC("WarmupToZeroAndTheWinner", PhotonTargets.Others, Xavier.MatchWinner);
+			Xavier.ScoreboardUpdateRate = 1f;
 		}
 	}
 
@@ -1044,15 +1044,15 @@ public class MainMatchmaker : MonoBehaviour
 			if (MainSettings.GameType == "ranked")
 			{
 				PhotonNetwork.JoinRandomRoom();
-				Fenrato.IsPrivateGame = 0;
-				Fenrato.MinimumPlayersToStart = 2;
+				Xavier.IsPrivateGame = 0;
+				Xavier.MinimumPlayersToStart = 2;
 			}
 			if (MainSettings.GameType == "private")
 			{
 				PhotonNetwork.JoinRoom(MainSettings.Gamename);
-				Fenrato.IsPrivateGame = 1;
-				Fenrato.IsPrivateGameName = MainSettings.Gamename;
-				Fenrato.MinimumPlayersToStart = 2;
+				Xavier.IsPrivateGame = 1;
+				Xavier.IsPrivateGameName = MainSettings.Gamename;
+				Xavier.MinimumPlayersToStart = 2;
 			}
 		}
 		if (MainSettings.PLAY == 0)
@@ -1100,23 +1100,23 @@ public class MainMatchmaker : MonoBehaviour
 		if (PhotonNetwork.isMasterClient)
 		{
 			customRoomProperties = new Hashtable();
-			customRoomProperties.Add("levelName", Fenrato.WhatMapToStart);
+			customRoomProperties.Add("levelName", Xavier.WhatMapToStart);
 			customRoomProperties.Add("InWarmup", 1);
 			PhotonNetwork.room.SetCustomProperties(customRoomProperties);
-			Application.LoadLevel(Fenrato.WhatMapToStart);
+			Application.LoadLevel(Xavier.WhatMapToStart);
 		}
 		else
 		{
 			Application.LoadLevel(PhotonNetwork.room.customProperties["levelName"].ToString());
 			if (PhotonNetwork.room.customProperties["InWarmup"].ToString() == "0")
 			{
-				Fenrato.Spectate = 1;
+				Xavier.Spectate = 1;
 			}
 		}
 		Application.LoadLevelAdditive("PlayerPrefab");
 		MoveCube = PhotonNetwork.Instantiate("MoveCube", new Vector3(0f, -100f, 0f), Quaternion.identity, 0);
 		MoveCube.gameObject.renderer.material.color = MyColor;
-		PhotonNetwork.playerName = PhotonNetwork.player.ID.ToString() + "," + MyColor.r + "," + MyColor.g + "," + MyColor.b + "," + Fenrato.Pname;
+		PhotonNetwork.playerName = PhotonNetwork.player.ID.ToString() + "," + MyColor.r + "," + MyColor.g + "," + MyColor.b + "," + Xavier.Pname;
 	}
 
 	public virtual void OnGUI()
@@ -1156,7 +1156,7 @@ public class MainMatchmaker : MonoBehaviour
 				}
 			}
 		}
-		if (Application.loadedLevelName != "START" && IngameMenu.OptionsOpen == 0 && Fenrato.Spectate == 1 && Fenrato.MatchFinish == 0)
+		if (Application.loadedLevelName != "START" && IngameMenu.OptionsOpen == 0 && Xavier.Spectate == 1 && Xavier.MatchFinish == 0)
 		{
 			GUI.skin.font = fontBig;
 			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("- Spectating -")).x;
@@ -1194,21 +1194,21 @@ public class MainMatchmaker : MonoBehaviour
 			GUI.Label(new Rect(Screen.width / 2 - 260 - NameWidth / 2 - 1 + 2, Screen.height / 2 - 10 + 3 + 2, 500f, 100f), "- Disconnect -");
 			GUI.color = colorW;
 			GUI.Label(new Rect(Screen.width / 2 - 260 - NameWidth / 2 - 1, Screen.height / 2 - 10 + 3, 500f, 100f), "- Disconnect -");
-			if (Fenrato.IsPrivateGame == 0 && Fenrato.Warmup == 0 && Fenrato.MatchFinish == 0 && Fenrato.Spectate != 1)
+			if (Xavier.IsPrivateGame == 0 && Xavier.Warmup == 0 && Xavier.MatchFinish == 0 && Xavier.Spectate != 1)
 			{
 				GUI.skin.font = fontsmall;
 			}
 		}
-		if (Fenrato.IsPrivateGame == 1 && Application.loadedLevelName != "START")
+		if (Xavier.IsPrivateGame == 1 && Application.loadedLevelName != "START")
 		{
 			GUI.skin.font = fontsmall;
-			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("Private Game! - Gamename: " + Fenrato.IsPrivateGameName)).x;
+			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("Private Game! - Gamename: " + Xavier.IsPrivateGameName)).x;
 			GUI.color = colorB;
-			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, 12f, 500f, 100f), "Private Game! - Gamename: " + Fenrato.IsPrivateGameName);
+			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, 12f, 500f, 100f), "Private Game! - Gamename: " + Xavier.IsPrivateGameName);
 			GUI.color = colorW;
-			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, 10f, 500f, 100f), "Private Game! - Gamename: " + Fenrato.IsPrivateGameName);
+			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, 10f, 500f, 100f), "Private Game! - Gamename: " + Xavier.IsPrivateGameName);
 		}
-		if (Fenrato.ShowFinalScores == 1)
+		if (Xavier.ShowFinalScores == 1)
 		{
 			GUI.skin.font = font;
 			GUI.color = colorB;
@@ -1220,79 +1220,79 @@ public class MainMatchmaker : MonoBehaviour
 			GUI.color = colorW;
 			GUI.Label(new Rect(Screen.width - 208, Screen.height * 0.5f - 83f + 350 - 30, 500f, 100f), "Match starts in");
 			GUI.color = colorB;
-			GUI.Label(new Rect(Screen.width - 180 + 2, Screen.height * 0.5f - 83f + 375 + 2 - 30, 500f, 100f), Fenrato.MapVoteCounter + " seconds");
+			GUI.Label(new Rect(Screen.width - 180 + 2, Screen.height * 0.5f - 83f + 375 + 2 - 30, 500f, 100f), Xavier.MapVoteCounter + " seconds");
 			GUI.color = colorW;
-			GUI.Label(new Rect(Screen.width - 180, Screen.height * 0.5f - 83f + 375 - 30, 500f, 100f), Fenrato.MapVoteCounter + " seconds");
+			GUI.Label(new Rect(Screen.width - 180, Screen.height * 0.5f - 83f + 375 - 30, 500f, 100f), Xavier.MapVoteCounter + " seconds");
 			GUI.color = colorW;
 			tint = GUI.backgroundColor;
 			tint.a = 1f;
 			GUI.backgroundColor = tint;
-			if (GUI.Button(new Rect(Screen.width - 250, Screen.height * 0.5f - 83f - 154f, 243f, 172f), string.Empty, Room1Button) && Fenrato.TempVoteFor != 1)
+			if (GUI.Button(new Rect(Screen.width - 250, Screen.height * 0.5f - 83f - 154f, 243f, 172f), string.Empty, Room1Button) && Xavier.TempVoteFor != 1)
 			{
-				if (Fenrato.TempVoteFor == 1)
+				if (Xavier.TempVoteFor == 1)
 				{
 					TempVoteBack = "Room1";
 				}
-				if (Fenrato.TempVoteFor == 2)
+				if (Xavier.TempVoteFor == 2)
 				{
 					TempVoteBack = "Ubahn";
 				}
-				if (Fenrato.TempVoteFor == 3)
+				if (Xavier.TempVoteFor == 3)
 				{
 					TempVoteBack = "Cyro";
 				}
-				Fenrato.TempVoteFor = 1;
+				Xavier.TempVoteFor = 1;
 				photonView.RPC("MyMapVote", PhotonTargets.MasterClient, "Room1", TempVoteBack);
 			}
-			if (GUI.Button(new Rect(Screen.width - 250, Screen.height * 0.5f - 83f - 0f, 243f, 172f), string.Empty, UbahnButton) && Fenrato.TempVoteFor != 2)
+			if (GUI.Button(new Rect(Screen.width - 250, Screen.height * 0.5f - 83f - 0f, 243f, 172f), string.Empty, UbahnButton) && Xavier.TempVoteFor != 2)
 			{
-				if (Fenrato.TempVoteFor == 1)
+				if (Xavier.TempVoteFor == 1)
 				{
 					TempVoteBack = "Room1";
 				}
-				if (Fenrato.TempVoteFor == 2)
+				if (Xavier.TempVoteFor == 2)
 				{
 					TempVoteBack = "Ubahn";
 				}
-				if (Fenrato.TempVoteFor == 3)
+				if (Xavier.TempVoteFor == 3)
 				{
 					TempVoteBack = "Cyro";
 				}
-				Fenrato.TempVoteFor = 2;
+				Xavier.TempVoteFor = 2;
 				photonView.RPC("MyMapVote", PhotonTargets.MasterClient, "Ubahn", TempVoteBack);
 			}
-			if (GUI.Button(new Rect(Screen.width - 250, Screen.height * 0.5f - 83f + 154f, 243f, 172f), string.Empty, CyroButton) && Fenrato.TempVoteFor != 3)
+			if (GUI.Button(new Rect(Screen.width - 250, Screen.height * 0.5f - 83f + 154f, 243f, 172f), string.Empty, CyroButton) && Xavier.TempVoteFor != 3)
 			{
-				if (Fenrato.TempVoteFor == 1)
+				if (Xavier.TempVoteFor == 1)
 				{
 					TempVoteBack = "Room1";
 				}
-				if (Fenrato.TempVoteFor == 2)
+				if (Xavier.TempVoteFor == 2)
 				{
 					TempVoteBack = "Ubahn";
 				}
-				if (Fenrato.TempVoteFor == 3)
+				if (Xavier.TempVoteFor == 3)
 				{
 					TempVoteBack = "Cyro";
 				}
-				Fenrato.TempVoteFor = 3;
+				Xavier.TempVoteFor = 3;
 				photonView.RPC("MyMapVote", PhotonTargets.MasterClient, "Cyro", TempVoteBack);
 			}
 			GUI.skin.font = fontBig;
 			GUI.color = colorB;
-			GUI.Label(new Rect(Screen.width - 250 + 190 + 3, Screen.height * 0.5f - 83f - 154f + 10 + 3, 500f, 100f), Fenrato.VoteRoom1.ToString());
+			GUI.Label(new Rect(Screen.width - 250 + 190 + 3, Screen.height * 0.5f - 83f - 154f + 10 + 3, 500f, 100f), Xavier.VoteRoom1.ToString());
 			GUI.color = colorW;
-			GUI.Label(new Rect(Screen.width - 250 + 190, Screen.height * 0.5f - 83f - 154f + 10, 500f, 100f), Fenrato.VoteRoom1.ToString());
+			GUI.Label(new Rect(Screen.width - 250 + 190, Screen.height * 0.5f - 83f - 154f + 10, 500f, 100f), Xavier.VoteRoom1.ToString());
 			GUI.color = colorB;
-			GUI.Label(new Rect(Screen.width - 250 + 190 + 3, Screen.height * 0.5f - 83f + 10 + 3, 500f, 100f), Fenrato.VoteUbahn.ToString());
+			GUI.Label(new Rect(Screen.width - 250 + 190 + 3, Screen.height * 0.5f - 83f + 10 + 3, 500f, 100f), Xavier.VoteUbahn.ToString());
 			GUI.color = colorW;
-			GUI.Label(new Rect(Screen.width - 250 + 190, Screen.height * 0.5f - 83f + 10, 500f, 100f), Fenrato.VoteUbahn.ToString());
+			GUI.Label(new Rect(Screen.width - 250 + 190, Screen.height * 0.5f - 83f + 10, 500f, 100f), Xavier.VoteUbahn.ToString());
 			GUI.color = colorB;
-			GUI.Label(new Rect(Screen.width - 250 + 190 + 3, Screen.height * 0.5f - 83f + 154f + 10 + 3, 500f, 100f), Fenrato.VoteCyro.ToString());
+			GUI.Label(new Rect(Screen.width - 250 + 190 + 3, Screen.height * 0.5f - 83f + 154f + 10 + 3, 500f, 100f), Xavier.VoteCyro.ToString());
 			GUI.color = colorW;
-			GUI.Label(new Rect(Screen.width - 250 + 190, Screen.height * 0.5f - 83f + 154f + 10, 500f, 100f), Fenrato.VoteCyro.ToString());
+			GUI.Label(new Rect(Screen.width - 250 + 190, Screen.height * 0.5f - 83f + 154f + 10, 500f, 100f), Xavier.VoteCyro.ToString());
 		}
-		if (Fenrato.ShowFinalScores == 1)
+		if (Xavier.ShowFinalScores == 1)
 		{
 			GUI.skin.font = fontBig;
 			if (MatchWinnerStats != string.Empty)
@@ -1309,7 +1309,7 @@ public class MainMatchmaker : MonoBehaviour
 			GUI.color = colorW;
 			GUI.Label(new Rect(Screen.width / 2 - 175, Screen.height / 7 + 111, 500f, 100f), "has won the match!");
 		}
-		if (Fenrato.Warmup == 0 && !(MatchHasBegunAlpha <= 0f) && Fenrato.MatchFinish == 0)
+		if (Xavier.Warmup == 0 && !(MatchHasBegunAlpha <= 0f) && Xavier.MatchFinish == 0)
 		{
 			GUI.skin.font = fontBig;
 			GUI.color = colorB;
@@ -1326,7 +1326,7 @@ public class MainMatchmaker : MonoBehaviour
 			tint.a = 1f;
 			GUI.color = tint;
 		}
-		if (Fenrato.MatchFinish == 1 && LateJoined != 1)
+		if (Xavier.MatchFinish == 1 && LateJoined != 1)
 		{
 			GUI.skin.font = fontVeryBig;
 			GUI.color = colorB;
@@ -1348,18 +1348,18 @@ public class MainMatchmaker : MonoBehaviour
 		tint = GUI.backgroundColor;
 		tint.a = 1f;
 		GUI.backgroundColor = tint;
-		if (Application.loadedLevelName != "START" && PhotonNetwork.room.playerCount < Fenrato.MinimumPlayersToStart && Fenrato.Warmup != 0)
+		if (Application.loadedLevelName != "START" && PhotonNetwork.room.playerCount < Xavier.MinimumPlayersToStart && Xavier.Warmup != 0)
 		{
 			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("- Warmup -")).x;
 			GUI.color = colorB;
 			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, Screen.height / 11 + 2, 500f, 40f), "- Warmup -");
-			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("Waiting for " + (Fenrato.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.")).x;
-			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, Screen.height / 11 + 20 + 2, 500f, 40f), "Waiting for " + (Fenrato.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.");
+			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("Waiting for " + (Xavier.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.")).x;
+			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, Screen.height / 11 + 20 + 2, 500f, 40f), "Waiting for " + (Xavier.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.");
 			GUI.color = colorW;
 			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("- Warmup -")).x;
 			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, Screen.height / 11, 500f, 40f), "- Warmup -");
-			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("Waiting for " + (Fenrato.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.")).x;
-			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, Screen.height / 11 + 20, 500f, 40f), "Waiting for " + (Fenrato.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.");
+			NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent("Waiting for " + (Xavier.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.")).x;
+			GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, Screen.height / 11 + 20, 500f, 40f), "Waiting for " + (Xavier.MinimumPlayersToStart - PhotonNetwork.room.playerCount) + " more player to join.");
 		}
 		NameWidth = (int)GUI.skin.GetStyle("Label").CalcSize(new GUIContent(KillText)).x;
 		GUI.color = colorB;
@@ -1488,7 +1488,7 @@ public class MainMatchmaker : MonoBehaviour
 					GUI.UnfocusWindow();
 					if (PchatDontsend == 0)
 					{
-						photonView.RPC("SendChat", PhotonTargets.All, Fenrato.Pname + ": " + Pchat);
+						photonView.RPC("SendChat", PhotonTargets.All, Xavier.Pname + ": " + Pchat);
 					}
 				}
 			}
@@ -1519,24 +1519,24 @@ public class MainMatchmaker : MonoBehaviour
 	[RPC]
 	public virtual void UpdateStatsOnAllOtherPlayers(string P1name, int P1Kills, int P1Deaths, string P2name, int P2Kills, int P2Deaths, string P3name, int P3Kills, int P3Deaths, string P4name, int P4Kills, int P4Deaths, string P5name, int P5Kills, int P5Deaths, string P6name, int P6Kills, int P6Deaths)
 	{
-		Fenrato.Player1Name = P1name;
-		Fenrato.Player1Kills = P1Kills;
-		Fenrato.Player1Deaths = P1Deaths;
-		Fenrato.Player2Name = P2name;
-		Fenrato.Player2Kills = P2Kills;
-		Fenrato.Player2Deaths = P2Deaths;
-		Fenrato.Player3Name = P3name;
-		Fenrato.Player3Kills = P3Kills;
-		Fenrato.Player3Deaths = P3Deaths;
-		Fenrato.Player4Name = P4name;
-		Fenrato.Player4Kills = P4Kills;
-		Fenrato.Player4Deaths = P4Deaths;
-		Fenrato.Player5Name = P5name;
-		Fenrato.Player5Kills = P5Kills;
-		Fenrato.Player5Deaths = P5Deaths;
-		Fenrato.Player6Name = P6name;
-		Fenrato.Player6Kills = P6Kills;
-		Fenrato.Player6Deaths = P6Deaths;
+		Xavier.Player1Name = P1name;
+		Xavier.Player1Kills = P1Kills;
+		Xavier.Player1Deaths = P1Deaths;
+		Xavier.Player2Name = P2name;
+		Xavier.Player2Kills = P2Kills;
+		Xavier.Player2Deaths = P2Deaths;
+		Xavier.Player3Name = P3name;
+		Xavier.Player3Kills = P3Kills;
+		Xavier.Player3Deaths = P3Deaths;
+		Xavier.Player4Name = P4name;
+		Xavier.Player4Kills = P4Kills;
+		Xavier.Player4Deaths = P4Deaths;
+		Xavier.Player5Name = P5name;
+		Xavier.Player5Kills = P5Kills;
+		Xavier.Player5Deaths = P5Deaths;
+		Xavier.Player6Name = P6name;
+		Xavier.Player6Kills = P6Kills;
+		Xavier.Player6Deaths = P6Deaths;
 	}
 
 	[RPC]
@@ -1562,31 +1562,31 @@ public class MainMatchmaker : MonoBehaviour
 				if (HitMoveCubeScript.IsDeath == 0)
 				{
 					photonView.RPC("SendDeath", PhotonTargets.All, HitNumber, PlayerNumber);
-					if (Fenrato.Warmup == 0 && Fenrato.MatchFinish == 0)
+					if (Xavier.Warmup == 0 && Xavier.MatchFinish == 0)
 					{
-						if (PlayerNumber == Fenrato.Player1Name.Split(","[0])[0])
+						if (PlayerNumber == Xavier.Player1Name.Split(","[0])[0])
 						{
-							Fenrato.Player1Kills++;
+							Xavier.Player1Kills++;
 						}
-						if (PlayerNumber == Fenrato.Player2Name.Split(","[0])[0])
+						if (PlayerNumber == Xavier.Player2Name.Split(","[0])[0])
 						{
-							Fenrato.Player2Kills++;
+							Xavier.Player2Kills++;
 						}
-						if (PlayerNumber == Fenrato.Player3Name.Split(","[0])[0])
+						if (PlayerNumber == Xavier.Player3Name.Split(","[0])[0])
 						{
-							Fenrato.Player3Kills++;
+							Xavier.Player3Kills++;
 						}
-						if (PlayerNumber == Fenrato.Player4Name.Split(","[0])[0])
+						if (PlayerNumber == Xavier.Player4Name.Split(","[0])[0])
 						{
-							Fenrato.Player4Kills++;
+							Xavier.Player4Kills++;
 						}
-						if (PlayerNumber == Fenrato.Player5Name.Split(","[0])[0])
+						if (PlayerNumber == Xavier.Player5Name.Split(","[0])[0])
 						{
-							Fenrato.Player5Kills++;
+							Xavier.Player5Kills++;
 						}
-						if (PlayerNumber == Fenrato.Player6Name.Split(","[0])[0])
+						if (PlayerNumber == Xavier.Player6Name.Split(","[0])[0])
 						{
-							Fenrato.Player6Kills++;
+							Xavier.Player6Kills++;
 						}
 					}
 				}
@@ -1605,8 +1605,8 @@ public class MainMatchmaker : MonoBehaviour
 			KillText = "- You killed " + MoveCubeScript.owner.Split(","[0])[4] + " -";
 			KillTextAlpha = 1.5f;
 			LocalKills++;
-			Fenrato.KillCount++;
-			Fenrato.AnnouncerCounter = 3f;
+			Xavier.KillCount++;
+			Xavier.AnnouncerCounter = 3f;
 		}
 		if (PhotonNetwork.player.ID.ToString() == PlayerNumber)
 		{
@@ -1629,36 +1629,36 @@ public class MainMatchmaker : MonoBehaviour
 	[RPC]
 	public virtual void SendLocalKills(string PlayerName, int Kills)
 	{
-		if (PlayerName == Fenrato.Player1Name)
+		if (PlayerName == Xavier.Player1Name)
 		{
-			Fenrato.Player1Kills = Kills;
+			Xavier.Player1Kills = Kills;
 		}
-		if (PlayerName == Fenrato.Player2Name)
+		if (PlayerName == Xavier.Player2Name)
 		{
-			Fenrato.Player2Kills = Kills;
+			Xavier.Player2Kills = Kills;
 		}
-		if (PlayerName == Fenrato.Player3Name)
+		if (PlayerName == Xavier.Player3Name)
 		{
-			Fenrato.Player3Kills = Kills;
+			Xavier.Player3Kills = Kills;
 		}
-		if (PlayerName == Fenrato.Player4Name)
+		if (PlayerName == Xavier.Player4Name)
 		{
-			Fenrato.Player4Kills = Kills;
+			Xavier.Player4Kills = Kills;
 		}
-		if (PlayerName == Fenrato.Player5Name)
+		if (PlayerName == Xavier.Player5Name)
 		{
-			Fenrato.Player5Kills = Kills;
+			Xavier.Player5Kills = Kills;
 		}
-		if (PlayerName == Fenrato.Player6Name)
+		if (PlayerName == Xavier.Player6Name)
 		{
-			Fenrato.Player6Kills = Kills;
+			Xavier.Player6Kills = Kills;
 		}
 	}
 
 	[RPC]
 	public virtual void WarmupDeath(string P1, string P2, string P3, string P4, string P5, string P6)
 	{
-		Fenrato.Warmup = 0;
+		Xavier.Warmup = 0;
 		if (P1 != "none")
 		{
 			MoveCubeScript = (MoveCube)GameObject.Find(P1).GetComponent("MoveCube");
@@ -1718,26 +1718,26 @@ public class MainMatchmaker : MonoBehaviour
 	[RPC]
 	public virtual void WarmupToZeroAndTheWinner(string winner)
 	{
-		Fenrato.MatchWinner = winner;
-		if (Fenrato.MatchWinner != "none")
+		Xavier.MatchWinner = winner;
+		if (Xavier.MatchWinner != "none")
 		{
-			Fenrato.MatchFinish = 1;
+			Xavier.MatchFinish = 1;
 			if (LateJoined == 0)
 			{
-				Fenrato.MatchFinishShow = 1;
+				Xavier.MatchFinishShow = 1;
 				LateJoined = 1;
 			}
 		}
-		Fenrato.Warmup = 0;
+		Xavier.Warmup = 0;
 	}
 
 	[RPC]
 	public virtual void MapVoteCounterFunc(int time, int VoteRoom1F, int VoteUbahnF, int VoteCyroF)
 	{
-		Fenrato.MapVoteCounter = time;
-		Fenrato.VoteRoom1 = VoteRoom1F;
-		Fenrato.VoteUbahn = VoteUbahnF;
-		Fenrato.VoteCyro = VoteCyroF;
+		Xavier.MapVoteCounter = time;
+		Xavier.VoteRoom1 = VoteRoom1F;
+		Xavier.VoteUbahn = VoteUbahnF;
+		Xavier.VoteCyro = VoteCyroF;
 	}
 
 	[RPC]
@@ -1746,27 +1746,27 @@ public class MainMatchmaker : MonoBehaviour
 		print(voteBack);
 		if (vote == "Room1")
 		{
-			Fenrato.VoteRoom1++;
+			Xavier.VoteRoom1++;
 		}
 		if (vote == "Ubahn")
 		{
-			Fenrato.VoteUbahn++;
+			Xavier.VoteUbahn++;
 		}
 		if (vote == "Cyro")
 		{
-			Fenrato.VoteCyro++;
+			Xavier.VoteCyro++;
 		}
 		if (voteBack == "Room1")
 		{
-			Fenrato.VoteRoom1--;
+			Xavier.VoteRoom1--;
 		}
 		if (voteBack == "Ubahn")
 		{
-			Fenrato.VoteUbahn--;
+			Xavier.VoteUbahn--;
 		}
 		if (voteBack == "Cyro")
 		{
-			Fenrato.VoteCyro--;
+			Xavier.VoteCyro--;
 		}
 	}
 
@@ -1785,7 +1785,7 @@ public class MainMatchmaker : MonoBehaviour
 		print(P4name + "   " + P4Pos);
 		print(P5name + "   " + P5Pos);
 		print(P6name + "   " + P6Pos);
-		if (Fenrato.IsPrivateGame == 0)
+		if (Xavier.IsPrivateGame == 0)
 		{
 			string text = string.Empty;
 			if (PhotonNetwork.player.ID.ToString() == P1name.Split(","[0])[0])
@@ -1818,7 +1818,7 @@ public class MainMatchmaker : MonoBehaviour
 				text = P6name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P6Pos;
 			}
-			if (Fenrato.Spectate != 1)
+			if (Xavier.Spectate != 1)
 			{
 				HighScoresJava.PLAYERTOUPDATE = text;
 				HighScoresJava.UPDATESCORES = 1;
@@ -1855,37 +1855,37 @@ public class MainMatchmaker : MonoBehaviour
 		JoinStart = 0;
 		PlayerJoined = 0;
 		WinnerStatsSend = 0;
-		Fenrato.ScoreboardUpdateRate = 0f;
+		Xavier.ScoreboardUpdateRate = 0f;
 		LocalKills = 0;
-		Fenrato.Warmup = 1;
-		Fenrato.MatchFinish = 0;
-		Fenrato.MatchWinner = "none";
+		Xavier.Warmup = 1;
+		Xavier.MatchFinish = 0;
+		Xavier.MatchWinner = "none";
 		LateJoined = 0;
 		MatchFinishShowTimer = 5f;
-		Fenrato.MatchFinishShow = 0;
-		Fenrato.ShowFinalScores = 0;
-		Fenrato.SpectatorCount = 0;
-		Fenrato.Spectate = 0;
-		Fenrato.MapVoteCounter = 25;
-		Fenrato.MapVoteCounterHelper = 0f;
-		Fenrato.TempVoteFor = 0;
-		Fenrato.VoteRoom1 = 0;
-		Fenrato.VoteUbahn = 0;
-		Fenrato.VoteCyro = 0;
+		Xavier.MatchFinishShow = 0;
+		Xavier.ShowFinalScores = 0;
+		Xavier.SpectatorCount = 0;
+		Xavier.Spectate = 0;
+		Xavier.MapVoteCounter = 25;
+		Xavier.MapVoteCounterHelper = 0f;
+		Xavier.TempVoteFor = 0;
+		Xavier.VoteRoom1 = 0;
+		Xavier.VoteUbahn = 0;
+		Xavier.VoteCyro = 0;
 		TempVoteBack = "no";
-		Fenrato.Warmup = 1;
-		Fenrato.MatchFinish = 0;
-		Fenrato.MatchFinishShow = 0;
+		Xavier.Warmup = 1;
+		Xavier.MatchFinish = 0;
+		Xavier.MatchFinishShow = 0;
 		JoinTextAlpha = 1f;
 		JoinText = string.Empty;
 		JoinStart = 0;
-		Fenrato.MatchWinner = "none";
-		Fenrato.Player1Name = "none";
-		Fenrato.Player2Name = "none";
-		Fenrato.Player3Name = "none";
-		Fenrato.Player4Name = "none";
-		Fenrato.Player5Name = "none";
-		Fenrato.Player6Name = "none";
+		Xavier.MatchWinner = "none";
+		Xavier.Player1Name = "none";
+		Xavier.Player2Name = "none";
+		Xavier.Player3Name = "none";
+		Xavier.Player4Name = "none";
+		Xavier.Player5Name = "none";
+		Xavier.Player6Name = "none";
 		Application.LoadLevelAdditive("PlayerPrefab");
 		MoveCube = PhotonNetwork.Instantiate("MoveCube", new Vector3(0f, -100f, 0f), Quaternion.identity, 0);
 		MoveCube.gameObject.renderer.material.color = MyColor;
