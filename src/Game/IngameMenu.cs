@@ -83,7 +83,6 @@ public class IngameMenu : MonoBehaviour {
 	
 	void  OnGUI (){
 		
-		bool ss = true;
 		
 		
 		if(OptionsOpen == 1){
@@ -394,7 +393,7 @@ public class IngameMenu : MonoBehaviour {
 					if(MainSettings.CurrentRes < 1)MainSettings.CurrentRes = 1;
 					if(MainSettings.CurrentRes > MainSettings.Myresolutions.Count+1)MainSettings.CurrentRes = MainSettings.Myresolutions.Count+1;
 					
-					if(Screen.fullScreen == ss){
+					if(Screen.fullScreen){
 						MainMatchmaker.KlickAfterFullscreen = 1;
 						Screen.SetResolution(1280,720,false);
 						if(MainSettings.CurrentRes == MainSettings.Myresolutions.Count+1)Screen.SetResolution(Screen.currentResolution.width, Screen.currentResolution.height, true);else
@@ -410,7 +409,7 @@ public class IngameMenu : MonoBehaviour {
 					if(MainSettings.CurrentRes < 1)MainSettings.CurrentRes = 1;
 					if(MainSettings.CurrentRes > MainSettings.Myresolutions.Count+1)MainSettings.CurrentRes = MainSettings.Myresolutions.Count+1;
 					
-					if(Screen.fullScreen == ss){
+					if(Screen.fullScreen){
 						MainMatchmaker.KlickAfterFullscreen = 1;
 						Screen.SetResolution(1280,720,false);
 						if(MainSettings.CurrentRes == MainSettings.Myresolutions.Count+1)Screen.SetResolution(Screen.currentResolution.width, Screen.currentResolution.height, true);else

@@ -166,22 +166,16 @@ if(Screen.width<1100){
 if(Untermenue==string.Empty){
 Untermenue="Ranking";
 
-var TargetXizze = -125f;
-var PositionDingsXX = GameObject.Find("DummyToMove").transform.position;
-var __TargetXizze_0 = TargetXizze;
-PositionDingsXX.x = __TargetXizze_0;
-var __PositionDingsXX_1 = PositionDingsXX;
-GameObject.Find("DummyToMove").transform.position = __PositionDingsXX_1;
+var position = GameObject.Find("DummyToMove").transform.position;
+position.x = -125f;
+GameObject.Find("DummyToMove").transform.position = position;
 XAlphaLeft=1.0f;
 }
 if(Untermenue=="Ranking"){
 if(GameObject.Find("DummyToMove").transform.position.x==0){
-var TargetXizze1 = -125f;
-var PositionDings1 = GameObject.Find("DummyToMove").transform.position;
-var __TargetXizze_2 = TargetXizze1;
-PositionDings1.x = __TargetXizze_2;
-var __PositionDings1_3 = PositionDings1;
-GameObject.Find("DummyToMove").transform.position = __PositionDings1_3;
+var position = GameObject.Find("DummyToMove").transform.position;
+position.x = -125f;
+GameObject.Find("DummyToMove").transform.position = position;
 }
 XAlphaLeft+=Time.deltaTime;
 XAlphaRight-=Time.deltaTime;
@@ -193,12 +187,9 @@ if(XAlphaRight<=0.0f){XAlphaRight=0.0f;XPutAwaYRight=9999f;}
 }
 if(Untermenue=="Options"){
 if(GameObject.Find("DummyToMove").transform.position.x==0){
-var TargetXizze2 = 138f;
-var PositionDings2 = GameObject.Find("DummyToMove").transform.position;
-var __TargetXizze_4 = TargetXizze2;
-PositionDings2.x = __TargetXizze_4;
-var __PositionDings2_5 = PositionDings2;
-GameObject.Find("DummyToMove").transform.position = __PositionDings2_5;
+var position = GameObject.Find("DummyToMove").transform.position;
+position.x = 138f;
+GameObject.Find("DummyToMove").transform.position = position;
 }
 XAlphaLeft-=Time.deltaTime;
 XAlphaRight+=Time.deltaTime;
@@ -214,12 +205,9 @@ XAlphaLeft=1.0f;
 XAlphaRight=1.0f;
 XPutAwaYLeft=0;
 XPutAwaYRight=0;
-var TargetXizze3 = 0f;
-var PositionDings3 = GameObject.Find("DummyToMove").transform.position;
-var __TargetXizze_6 = TargetXizze3;
-PositionDings3.x = __TargetXizze_6;
-var __PositionDings3_7 = PositionDings3;
-GameObject.Find("DummyToMove").transform.position = __PositionDings3_7;
+var position = GameObject.Find("DummyToMove").transform.position;
+position.x = 0f;
+GameObject.Find("DummyToMove").transform.position = position;
 
 }
 }
@@ -1190,7 +1178,6 @@ if(WhatKey=="Chat"){InputChat=KeyB4;}
 	
   public virtual   IEnumerator  PingServers (){
 			 	float timer = 0f;
-			    timer = 0f;
 				Ping googPing = new Ping ("203.0.113.10");
 			    while (!googPing.isDone && timer <= 4f) {
 			        yield return null;

@@ -15,17 +15,16 @@ public class _Waffe_ShotgunFlames : MonoBehaviour
 	{
 		if (transform.parent.transform.name == "ShotgunFlames")
 		{
-			int num = 1000;
 			Vector3 position = transform.parent.transform.position;
-			float num2 = (position.y = (float)num);
-			Vector3 vector2 = (transform.parent.transform.position = position);
+			position.y = 1000f;
+			transform.parent.transform.position = position;
 		}
 		if (transform.parent.transform.name != "ShotgunFlames")
 		{
 			GameObject gameObject = this.gameObject;
 			Hashtable hashtable = (Hashtable)new Hash();
-			hashtable.Add("x", UnityEngine.Random.Range((float)(-0.6), (float)0.6));
-			hashtable.Add("y", UnityEngine.Random.Range((float)(-0.6), (float)0.6));
+			hashtable.Add("x", UnityEngine.Random.Range(-0.6f, 0.6f));
+			hashtable.Add("y", UnityEngine.Random.Range(-0.6f, 0.6f));
 			hashtable.Add("z", 4);
 			hashtable.Add("islocal", true);
 			hashtable.Add("oncomplete", "killit");

@@ -22,23 +22,19 @@ public class _Waffe_ShotgunTrail : MonoBehaviour
 	{
 		if (this.transform.parent.transform.name != "ShotgunFlames")
 		{
-			if (!(this.explodeFader > (float)0))
+			if (!(this.explodeFader > 0f))
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
-			float num = this.transform.localScale.z - (float)3;
 			Vector3 localScale = this.transform.localScale;
-			float num2;
-			Vector3 vector2;
-			float num3 = (localScale.z = num);
-			Vector3 vector3 = (this.transform.localScale = localScale);
-			if (!(this.transform.localScale.z > (float)0))
+			localScale.z = this.transform.localScale.z - 3f;
+			this.transform.localScale = localScale;
+			if (!(this.transform.localScale.z > 0f))
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
-				num2 = 0.01f;
-				vector2 = this.transform.localScale;
-				float num4 = (vector2.z = num2);
-				Vector3 vector4 = (this.transform.localScale = vector2);
+				localScale = this.transform.localScale;
+				localScale.z = 0.01f;
+				this.transform.localScale = localScale;
 			}
 		}
 	}

@@ -21,10 +21,10 @@ public class _Waffe_afterexplode : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (!(this.transform.position.y >= (float)100))
+		if (!(this.transform.position.y >= 100f))
 		{
 			explodeFader -= 0.001f;
-			if (!(explodeFader > (float)0))
+			if (!(explodeFader > 0f))
 			{
 				UnityEngine.Object.Destroy(this.transform.parent.gameObject);
 			}

@@ -21,10 +21,10 @@ public class _Waffe_afterexplode2Shotgun : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (!(this.transform.position.y >= (float)100))
+		if (!(this.transform.position.y >= 100f))
 		{
 			explodeFader -= 0.002f;
-			if (!(explodeFader > (float)0))
+			if (!(explodeFader > 0f))
 			{
 				UnityEngine.Object.Destroy(this.transform.parent.gameObject);
 			}

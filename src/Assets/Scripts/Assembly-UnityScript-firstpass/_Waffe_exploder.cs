@@ -19,10 +19,9 @@ public class _Waffe_exploder : MonoBehaviour
 	{
 		if (this.gameObject.name == "P1Exploder")
 		{
-			int num = 11000;
 			Vector3 position = transform.position;
-			float num2 = (position.y = (float)num);
-			Vector3 vector2 = (transform.position = position);
+			position.y = 11000f;
+			transform.position = position;
 		}
 		if (this.gameObject.name != "P1Exploder")
 		{
@@ -34,11 +33,11 @@ public class _Waffe_exploder : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (!(this.transform.position.y >= (float)10000))
+		if (!(this.transform.position.y >= 10000f))
 		{
 			explodeTimer += 0.2f;
 			explodeFader -= 0.04f;
-			if (!(explodeFader >= (float)0))
+			if (!(explodeFader >= 0f))
 			{
 				explodeFader = 0f;
 			}

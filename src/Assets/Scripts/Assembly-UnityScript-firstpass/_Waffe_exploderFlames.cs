@@ -15,22 +15,21 @@ public class _Waffe_exploderFlames : MonoBehaviour
 	{
 		if (this.transform.parent.transform.name == "ExploderFlames")
 		{
-			int num = 1000;
 			Vector3 position = transform.parent.transform.position;
-			float num2 = (position.y = (float)num);
-			Vector3 vector2 = (transform.parent.transform.position = position);
+			position.y = 1000f;
+			transform.parent.transform.position = position;
 		}
 		if (this.transform.parent.transform.name != "ExploderFlames")
 		{
-			transform.localPosition = new Vector3(UnityEngine.Random.Range((float)(-1), (float)1), UnityEngine.Random.Range((float)(-1), (float)1), 0f);
+			transform.localPosition = new Vector3(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), 0f);
 		}
 		if (this.transform.parent.transform.name != "ExploderFlames")
 		{
 			GameObject gameObject = this.gameObject;
 			Hashtable hashtable = (Hashtable)new Hash();
-			hashtable.Add("x", UnityEngine.Random.Range((float)(-5), (float)5));
-			hashtable.Add("y", UnityEngine.Random.Range((float)(-5), (float)5));
-			hashtable.Add("z", UnityEngine.Random.Range((float)3, (float)6));
+			hashtable.Add("x", UnityEngine.Random.Range(-5f, 5f));
+			hashtable.Add("y", UnityEngine.Random.Range(-5f, 5f));
+			hashtable.Add("z", UnityEngine.Random.Range(3f, 6f));
 			hashtable.Add("islocal", true);
 			hashtable.Add("oncomplete", "killit");
 			hashtable.Add("easetype", "easeOutCubic");

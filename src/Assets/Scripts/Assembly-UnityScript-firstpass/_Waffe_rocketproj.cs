@@ -43,22 +43,15 @@ public class _Waffe_rocketproj : MonoBehaviour
 	{
 		if (this.gameObject.name == "Rocket_Proj1")
 		{
-			int num = 0;
 			Vector3 localEulerAngles = transform.localEulerAngles;
-			int num2;
-			Vector3 vector2;
-			int num3;
-			Vector3 vector3;
-			float num4 = (localEulerAngles.x = (float)num);
-			Vector3 vector4 = (transform.localEulerAngles = localEulerAngles);
-			num2 = 180;
-			vector2 = transform.localEulerAngles;
-			float num5 = (vector2.y = (float)num2);
-			Vector3 vector6 = (transform.localEulerAngles = vector2);
-			num3 = 0;
-			vector3 = transform.localEulerAngles;
-			float num6 = (vector3.z = (float)num3);
-			Vector3 vector7 = (transform.localEulerAngles = vector3);
+			localEulerAngles.x = 0f;
+			transform.localEulerAngles = localEulerAngles;
+			localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.y = 180f;
+			transform.localEulerAngles = localEulerAngles;
+			localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.z = 0f;
+			transform.localEulerAngles = localEulerAngles;
 			transform.localPosition = new Vector3(0f, 0f, 0.2352202f);
 		}
 	}

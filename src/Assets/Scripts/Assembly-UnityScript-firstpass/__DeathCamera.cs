@@ -36,15 +36,13 @@ public class __DeathCamera : MonoBehaviour
 		Xavier = (XavierSC)GameObject.Find("PlayerName").GetComponent(typeof(XavierSC));
 		this.gameObject.name = "DeathCameraDummy";
 		DeathCamera = GameObject.Find("DeathCamera").transform;
-		int num = 99;
 		Vector3 position = GameObject.Find("_cross").transform.position;
-		float num2 = (position.y = (float)num);
-		Vector3 vector2 = (GameObject.Find("_cross").transform.position = position);
+		position.y = 99f;
+		GameObject.Find("_cross").transform.position = position;
 	}
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (Xavier.Spectate == 1)
 		{
 			if (Input.GetKey(MainSettings.InputForward))
@@ -122,14 +120,13 @@ public class __DeathCamera : MonoBehaviour
 		}
 		if (Xavier.MatchFinish == 1)
 		{
-			int num = -21;
 			Vector3 localPosition = GameObject.Find("DeathCamera").transform.localPosition;
-			float num2 = (localPosition.z = (float)num);
-			Vector3 vector2 = (GameObject.Find("DeathCamera").transform.localPosition = localPosition);
+			localPosition.z = -21f;
+			GameObject.Find("DeathCamera").transform.localPosition = localPosition;
 		}
 		if (Xavier.ShowFinalScores == 1)
 		{
-			if (GameObject.Find("Main Camera").camera.enabled == flag)
+			if (GameObject.Find("Main Camera").camera.enabled)
 			{
 				GameObject.Find("Main Camera").camera.enabled = false;
 			}

@@ -10,10 +10,9 @@ public class _enemyFireSOundPutaway : MonoBehaviour
 	{
 		if (this.gameObject.name == "EnemyFireSound")
 		{
-			int num = 9999;
 			Vector3 position = transform.position;
-			float num2 = (position.y = (float)num);
-			Vector3 vector2 = (transform.position = position);
+			position.y = 9999f;
+			transform.position = position;
 		}
 	}
 

@@ -10,7 +10,7 @@ public class _rigidbody_A : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range((float)(-100), (float)100), UnityEngine.Random.Range((float)200, (float)350), UnityEngine.Random.Range((float)(-100), (float)100)));
+		this.rigidbody.AddForce(new Vector3(UnityEngine.Random.Range(-100f, 100f), UnityEngine.Random.Range(200f, 350f), UnityEngine.Random.Range(-100f, 100f)));
 	}
 
 	public virtual void Update()

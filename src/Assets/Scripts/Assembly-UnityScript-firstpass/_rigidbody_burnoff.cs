@@ -75,7 +75,7 @@ public class _rigidbody_burnoff : MonoBehaviour
 					ScriptMyDeathCam.ok = 0;
 				}
 				UnityEngine.Object.Destroy(transform.root.gameObject);
-				MyRagdoll.transform.rigidbody.AddForce(Vector3.up * UnityEngine.Random.Range((float)200, (float)350));
+				MyRagdoll.transform.rigidbody.AddForce(Vector3.up * UnityEngine.Random.Range(200f, 350f));
 				AlwExplo = 1f;
 			}
 		}

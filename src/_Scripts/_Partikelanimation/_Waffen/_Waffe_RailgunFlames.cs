@@ -10,10 +10,9 @@ public class _Waffe_RailgunFlames : MonoBehaviour
 
     public virtual void  Awake (){
 		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = MainMatchmaker.MyColor/2;
-		Color red = ((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor;
-		var ying = 1;
-		red.a = ying;
-		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = red;
+		Color startColor = ((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor;
+		startColor.a = 1;
+		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = startColor;
 
 		RailgunProj = transform.parent.transform;
 		if(RailgunProj.name != "RailgunProj"){GO = 1;}

@@ -12,10 +12,9 @@ public class _Waffe_RailgunFlamesEnemy : MonoBehaviour
     public virtual void  Start (){
 		RailgunProj = transform.parent.transform;
 		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = transform.parent.gameObject.renderer.material.GetColor("_TintColor");
-		Color red = ((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor;
-		var ying = 1;
-		red.a = ying;
-		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = red;
+		Color startColor = ((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor;
+		startColor.a = 1;
+		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).startColor = startColor;
 		((ParticleSystem)this.gameObject.GetComponent(typeof(ParticleSystem))).Play();			
 	}
 

@@ -296,7 +296,6 @@ public class MainMatchmaker : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (!(Xavier.LastTimeSec >= Time.time))
 		{
 			Xavier.LastTimeSec = Time.time + 1f;
@@ -582,7 +581,7 @@ public class MainMatchmaker : MonoBehaviour
 		if ((UnityEngine.Input.GetKeyDown(KeyCode.Return) || UnityEngine.Input.GetKeyDown(MainSettings.InputChat)) && IngameMenu.OptionsOpen == 0 && Application.loadedLevelName != "START" && !Player.Mforward && !Player.Mback && !Player.Mleft && !Player.Mright && !Player.BUTTON_JUMP_DOWN)
 		{
 			PchatStart = !PchatStart;
-			if (PchatStart == flag)
+			if (PchatStart)
 			{
 				PchatDeleteFirstChar = 1;
 				Pchat = string.Empty;
@@ -1121,7 +1120,6 @@ public class MainMatchmaker : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		Event current;
 		Color tint;
 		if (Application.loadedLevelName == "START")
@@ -1444,7 +1442,7 @@ public class MainMatchmaker : MonoBehaviour
 		}
 		if (Application.loadedLevelName != "START")
 		{
-			if (PchatStart == flag)
+			if (PchatStart)
 			{
 				tint = GUI.backgroundColor;
 				tint.a = 0f;
@@ -1462,7 +1460,7 @@ public class MainMatchmaker : MonoBehaviour
 				{
 					PchatDontsend = 0;
 				}
-				if (PchatStart == flag)
+				if (PchatStart)
 				{
 					GUI.SetNextControlName("MyTextField");
 				}
@@ -1479,7 +1477,7 @@ public class MainMatchmaker : MonoBehaviour
 					Pchat = string.Empty;
 					PchatDeleteFirstChar++;
 				}
-				if (PchatStart == flag)
+				if (PchatStart)
 				{
 					GUI.FocusControl("MyTextField");
 				}
