@@ -221,7 +221,7 @@ public class Scoreboard : MonoBehaviour {
 						Player1Pos=GuiPlace;
 						Player1Spec=GuiIsSpec;
 						Player1Numb=Xavier.numb;
-						Player1Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
+						Player1Col=new Color(float.Parse(GuiName.Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 					if(Xavier.numb == 2){
 						if(GuiName!=string.Empty) Player2Name=GuiName.Split(","[0])[4];
@@ -229,7 +229,7 @@ public class Scoreboard : MonoBehaviour {
 						Player2Pos=GuiPlace;
 						Player2Spec=GuiIsSpec;
 						Player2Numb=Xavier.numb;
-						Player2Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
+						Player2Col=new Color(float.Parse(GuiName.Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 					if(Xavier.numb == 3){
 						if(GuiName!=string.Empty) Player3Name=GuiName.Split(","[0])[4];
@@ -237,7 +237,7 @@ public class Scoreboard : MonoBehaviour {
 						Player3Pos=GuiPlace;
 						Player3Spec=GuiIsSpec;
 						Player3Numb=Xavier.numb;
-						Player3Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
+						Player3Col=new Color(float.Parse(GuiName.Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 					if(Xavier.numb == 4){
 						if(GuiName!=string.Empty) Player4Name=GuiName.Split(","[0])[4];
@@ -245,7 +245,7 @@ public class Scoreboard : MonoBehaviour {
 						Player4Pos=GuiPlace;
 						Player4Spec=GuiIsSpec;
 						Player4Numb=Xavier.numb;
-						Player4Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
+						Player4Col=new Color(float.Parse(GuiName.Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 					if(Xavier.numb == 5){
 						if(GuiName!=string.Empty) Player5Name=GuiName.Split(","[0])[4];
@@ -253,7 +253,7 @@ public class Scoreboard : MonoBehaviour {
 						Player5Pos=GuiPlace;
 						Player5Spec=GuiIsSpec;
 						Player5Numb=Xavier.numb;
-						Player5Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
+						Player5Col=new Color(float.Parse(GuiName.Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 					if(Xavier.numb == 6){
 						if(GuiName!=string.Empty) Player6Name=GuiName.Split(","[0])[4];
@@ -261,7 +261,7 @@ public class Scoreboard : MonoBehaviour {
 						Player6Pos=GuiPlace;
 						Player6Spec=GuiIsSpec;
 						Player6Numb=Xavier.numb;
-						Player6Col=new Color(float.Parse(GuiName.ToString().Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.ToString().Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
+						Player6Col=new Color(float.Parse(GuiName.Split(","[0])[1],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[2],System.Globalization.CultureInfo.InvariantCulture.NumberFormat),float.Parse(GuiName.Split(","[0])[3],System.Globalization.CultureInfo.InvariantCulture.NumberFormat))-new Color(0,0,0,0.4f);
 					}
 				
 				}

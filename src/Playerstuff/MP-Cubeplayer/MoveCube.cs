@@ -677,7 +677,7 @@ public class MoveCube : MonoBehaviour
 			dummyPos.y = Mathf.Lerp(dummyPos.y, smootherPos.y, 12f * Time.deltaTime);
 			dummyPos.z = Mathf.Lerp(dummyPos.z, smootherPos.z, 12f * Time.deltaTime);
 			EnemyDummy.transform.position = dummyPos;
-			if (Xavier.MatchFinishShow == 1f && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] != gameObject.name)
+			if (Xavier.MatchFinishShow == 1 && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] != gameObject.name)
 			{
 				if (MyRagdoll != null)
 				{
@@ -693,14 +693,14 @@ public class MoveCube : MonoBehaviour
 				}
 				ok = 1;
 			}
-			if (Xavier.MatchFinishShow == 1f && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] == gameObject.name)
+			if (Xavier.MatchFinishShow == 1 && ok == 0 && Xavier.MatchWinner.Split(","[0])[0] == gameObject.name)
 			{
 				SpawnParticles = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spawnparticles"), transform.position, Quaternion.Euler(0f, 0f, 0f));
 				((ParticleSystem)SpawnParticles.gameObject.GetComponent(typeof(ParticleSystem))).startColor = gameObject.renderer.material.color + new Color(0f, 0f, 0f, 1f);
 				((ParticleSystem)SpawnParticles.gameObject.GetComponent(typeof(ParticleSystem))).Play();
 				ok = 1;
 			}
-			if (Xavier.MatchFinishShow == 1f)
+			if (Xavier.MatchFinishShow == 1)
 			{
 				EnemyDummy.transform.position = new Vector3(0f, -9999f, 0f);
 			}

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -25,8 +23,7 @@ public class _Waffe_exploderFlames : MonoBehaviour
 		}
 		if (this.transform.parent.transform.name != "ExploderFlames")
 		{
-			GameObject gameObject = this.gameObject;
-			Hashtable hashtable = (Hashtable)new Hash();
+			Hashtable hashtable = new Hashtable();
 			hashtable.Add("x", UnityEngine.Random.Range(-5f, 5f));
 			hashtable.Add("y", UnityEngine.Random.Range(-5f, 5f));
 			hashtable.Add("z", UnityEngine.Random.Range(3f, 6f));
@@ -34,16 +31,15 @@ public class _Waffe_exploderFlames : MonoBehaviour
 			hashtable.Add("oncomplete", "killit");
 			hashtable.Add("easetype", "easeOutCubic");
 			hashtable.Add("time", 0.7f);
-			iTween.MoveTo(gameObject, hashtable);
-			GameObject gameObject2 = this.gameObject;
-			Hashtable hashtable2 = (Hashtable)new Hash();
+			iTween.MoveTo(this.gameObject, hashtable);
+			Hashtable hashtable2 = new Hashtable();
 			hashtable2.Add("x", 0.01f);
 			hashtable2.Add("y", 0.01f);
 			hashtable2.Add("z", 0.01f);
 			hashtable2.Add("islocal", true);
 			hashtable2.Add("easetype", "easeOutCubic");
 			hashtable2.Add("time", 0.7f);
-			iTween.ScaleTo(gameObject2, hashtable2);
+			iTween.ScaleTo(this.gameObject, hashtable2);
 		}
 	}
 

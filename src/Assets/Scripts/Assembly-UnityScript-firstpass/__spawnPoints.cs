@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class __spawnPoints : MonoBehaviour
@@ -14,7 +11,7 @@ public class __spawnPoints : MonoBehaviour
 		foreach (Transform item in this.transform)
 		{
 			count++;
-			item.gameObject.name = RuntimeServices.op_Addition("spawn", count.ToString());
+			item.gameObject.name = "spawn" + count.ToString();
 		}
 	}
 

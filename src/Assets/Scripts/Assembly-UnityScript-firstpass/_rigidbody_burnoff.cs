@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -65,7 +63,7 @@ public class _rigidbody_burnoff : MonoBehaviour
 			if (AlwExplo == 0f && Physics.Raycast(transform.root.transform.position, new Vector3(0f, -0.4f, 0f), 0.4f, 9))
 			{
 				MyRagdoll = (GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Ragdoll1,100.0,100.0,100.0"), transform.position, Quaternion.Euler(transform.root.transform.localEulerAngles.x, transform.root.transform.localEulerAngles.y, transform.root.transform.localEulerAngles.z));
-				MyRagdoll.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.transform.root.gameObject.name.Split(new char[1] { ',' })[0], ","), Xavier.MatchWinner.Split(new char[1] { ',' })[1]), ","), Xavier.MatchWinner.Split(new char[1] { ',' })[2]), ","), Xavier.MatchWinner.Split(new char[1] { ',' })[3]);
+				MyRagdoll.name = this.transform.root.gameObject.name.Split(new char[1] { ',' })[0] + "," + Xavier.MatchWinner.Split(new char[1] { ',' })[1] + "," + Xavier.MatchWinner.Split(new char[1] { ',' })[2] + "," + Xavier.MatchWinner.Split(new char[1] { ',' })[3];
 				ScriptOtherRigidbody = (_rigidbody_A)MyRagdoll.transform.GetComponent("_rigidbody_A");
 				ScriptOtherRigidbody.DontDestroy = 1;
 				if (this.gameObject.name.Split(new char[1] { ',' })[0] == "MyRagdoll")

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -30,17 +28,15 @@ public class delaytest : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		GameObject gameObject = this.gameObject;
-		Hashtable hashtable = (Hashtable)new Hash();
+		Hashtable hashtable = new Hashtable();
 		hashtable.Add("x", newPos.x);
 		hashtable.Add("z", newPos.z);
 		hashtable.Add("time", 0.5f);
-		iTween.MoveUpdate(gameObject, hashtable);
-		GameObject gameObject2 = this.gameObject;
-		Hashtable hashtable2 = (Hashtable)new Hash();
+		iTween.MoveUpdate(this.gameObject, hashtable);
+		Hashtable hashtable2 = new Hashtable();
 		hashtable2.Add("y", newPos.y);
 		hashtable2.Add("time", 0.5f);
-		iTween.MoveUpdate(gameObject2, hashtable2);
+		iTween.MoveUpdate(this.gameObject, hashtable2);
 	}
 
 	public virtual void Main()

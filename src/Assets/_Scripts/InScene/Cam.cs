@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -119,28 +118,28 @@ public class Cam : MonoBehaviour
 					Xavier.LeftMouseDelay = 1f;
 					WeaponLoaderColorAlpha = 0f;
 					GameObject recoilMoveTarget = WAFFEInsta1.gameObject;
-					Hashtable recoilMoveArgs = new Hash();
+					Hashtable recoilMoveArgs = new Hashtable();
 					recoilMoveArgs.Add("z", 0.199f);
 					recoilMoveArgs.Add("time", 0.08f);
 					recoilMoveArgs.Add("islocal", true);
 					recoilMoveArgs.Add("easetype", "easeOutQuint");
 					iTween.MoveTo(recoilMoveTarget, recoilMoveArgs);
 					GameObject recoilRotateTarget = WAFFEInsta1.gameObject;
-					Hashtable recoilRotateArgs = new Hash();
+					Hashtable recoilRotateArgs = new Hashtable();
 					recoilRotateArgs.Add("z", 11);
 					recoilRotateArgs.Add("time", 0.3f);
 					recoilRotateArgs.Add("islocal", true);
 					recoilRotateArgs.Add("easetype", "easeOutQuint");
 					iTween.RotateTo(recoilRotateTarget, recoilRotateArgs);
 					GameObject nozzle1Target = duese1.gameObject;
-					Hashtable nozzle1Args = new Hash();
+					Hashtable nozzle1Args = new Hashtable();
 					nozzle1Args.Add("y", 1.33f);
 					nozzle1Args.Add("time", 0.2f);
 					nozzle1Args.Add("islocal", true);
 					nozzle1Args.Add("easetype", "easeOutQuint");
 					iTween.ScaleTo(nozzle1Target, nozzle1Args);
 					GameObject nozzle2Target = duese2.gameObject;
-					Hashtable nozzle2Args = new Hash();
+					Hashtable nozzle2Args = new Hashtable();
 					nozzle2Args.Add("y", 1.33f);
 					nozzle2Args.Add("time", 0.2f);
 					nozzle2Args.Add("islocal", true);
@@ -192,14 +191,14 @@ public class Cam : MonoBehaviour
 		if (WAFFEInsta1.transform.localPosition.z == 0.199f)
 		{
 			GameObject returnMoveTarget = WAFFEInsta1.gameObject;
-			Hashtable returnMoveArgs = new Hash();
+			Hashtable returnMoveArgs = new Hashtable();
 			returnMoveArgs.Add("z", 0.576f);
 			returnMoveArgs.Add("time", 0.4f);
 			returnMoveArgs.Add("islocal", true);
 			returnMoveArgs.Add("easetype", "easeInOutQuad");
 			iTween.MoveTo(returnMoveTarget, returnMoveArgs);
 			GameObject returnRotateTarget = WAFFEInsta1.gameObject;
-			Hashtable returnRotateArgs = new Hash();
+			Hashtable returnRotateArgs = new Hashtable();
 			returnRotateArgs.Add("z", 0);
 			returnRotateArgs.Add("time", 0.4f);
 			returnRotateArgs.Add("islocal", true);
@@ -209,14 +208,14 @@ public class Cam : MonoBehaviour
 		if (duese1.transform.localScale.y == 1.33f)
 		{
 			GameObject nozzle1ResetTarget = duese1.gameObject;
-			Hashtable nozzle1ResetArgs = new Hash();
+			Hashtable nozzle1ResetArgs = new Hashtable();
 			nozzle1ResetArgs.Add("y", 1);
 			nozzle1ResetArgs.Add("time", 0.5f);
 			nozzle1ResetArgs.Add("islocal", true);
 			nozzle1ResetArgs.Add("easetype", "easeInOutQuad");
 			iTween.ScaleTo(nozzle1ResetTarget, nozzle1ResetArgs);
 			GameObject nozzle2ResetTarget = duese2.gameObject;
-			Hashtable nozzle2ResetArgs = new Hash();
+			Hashtable nozzle2ResetArgs = new Hashtable();
 			nozzle2ResetArgs.Add("y", 1);
 			nozzle2ResetArgs.Add("time", 0.5f);
 			nozzle2ResetArgs.Add("islocal", true);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -276,15 +275,15 @@ public class MainMatchmaker : MonoBehaviour
 			EnemyModelColor.r = PlayerPrefs.GetFloat("EnemyModelColorR");
 			EnemyModelColor.g = PlayerPrefs.GetFloat("EnemyModelColorG");
 			EnemyModelColor.b = PlayerPrefs.GetFloat("EnemyModelColorB");
-			MainSettings.InputForward = (KeyCode)PlayerPrefs.GetInt("InputForward", UnityScript.Lang.UnityBuiltins.parseInt(273));
-			MainSettings.InputBackward = (KeyCode)PlayerPrefs.GetInt("InputBackward", UnityScript.Lang.UnityBuiltins.parseInt(273));
-			MainSettings.InputLeft = (KeyCode)PlayerPrefs.GetInt("InputLeft", UnityScript.Lang.UnityBuiltins.parseInt(273));
-			MainSettings.InputRight = (KeyCode)PlayerPrefs.GetInt("InputRight", UnityScript.Lang.UnityBuiltins.parseInt(273));
-			MainSettings.InputJump = (KeyCode)PlayerPrefs.GetInt("InputJump", UnityScript.Lang.UnityBuiltins.parseInt(273));
+			MainSettings.InputForward = (KeyCode)PlayerPrefs.GetInt("InputForward", (int)KeyCode.UpArrow);
+			MainSettings.InputBackward = (KeyCode)PlayerPrefs.GetInt("InputBackward", (int)KeyCode.UpArrow);
+			MainSettings.InputLeft = (KeyCode)PlayerPrefs.GetInt("InputLeft", (int)KeyCode.UpArrow);
+			MainSettings.InputRight = (KeyCode)PlayerPrefs.GetInt("InputRight", (int)KeyCode.UpArrow);
+			MainSettings.InputJump = (KeyCode)PlayerPrefs.GetInt("InputJump", (int)KeyCode.UpArrow);
 			MainSettings.InputMousespeed = PlayerPrefs.GetFloat("InputMousespeed");
-			MainSettings.InputIngameMenu = (KeyCode)PlayerPrefs.GetInt("InputIngameMenu", UnityScript.Lang.UnityBuiltins.parseInt(273));
-			MainSettings.InputFullscreen = (KeyCode)PlayerPrefs.GetInt("InputFullscreen", UnityScript.Lang.UnityBuiltins.parseInt(273));
-			MainSettings.InputChat = (KeyCode)PlayerPrefs.GetInt("InputChat", UnityScript.Lang.UnityBuiltins.parseInt(273));
+			MainSettings.InputIngameMenu = (KeyCode)PlayerPrefs.GetInt("InputIngameMenu", (int)KeyCode.UpArrow);
+			MainSettings.InputFullscreen = (KeyCode)PlayerPrefs.GetInt("InputFullscreen", (int)KeyCode.UpArrow);
+			MainSettings.InputChat = (KeyCode)PlayerPrefs.GetInt("InputChat", (int)KeyCode.UpArrow);
 			MainSettings.CurrentRes = PlayerPrefs.GetInt("CurrentRes");
 			MainSettings.InputAudioVolume = PlayerPrefs.GetFloat("InputAudioVolume");
 			MainSettings.FOV = PlayerPrefs.GetInt("FOV");
@@ -305,7 +304,7 @@ public class MainMatchmaker : MonoBehaviour
 			Xavier.SysTimeMilliNOW = DateTime.Now.Millisecond;
 			if (Xavier.SysTimeSecNOW != 0 && Xavier.SysTimeMilliNOW != 0)
 			{
-				if (!(Xavier.SysTimeSecNOW + (float)Xavier.SysTimeMilliNOW * 0.001f - ((float)Xavier.SysTimeSec + (float)Xavier.SysTimeMilli * 0.001f) > 0.8f) && !(Xavier.SysTimeSecNOW + (float)Xavier.SysTimeMilliNOW * 0.001f - ((float)Xavier.SysTimeSec + (float)Xavier.SysTimeMilli * 0.001f) <= 0f))
+				if (!(Xavier.SysTimeSecNOW + Xavier.SysTimeMilliNOW * 0.001f - (Xavier.SysTimeSec + Xavier.SysTimeMilli * 0.001f) > 0.8f) && !(Xavier.SysTimeSecNOW + Xavier.SysTimeMilliNOW * 0.001f - (Xavier.SysTimeSec + Xavier.SysTimeMilli * 0.001f) <= 0f))
 				{
 					if (Xavier.SysTimeSec != 0 && Xavier.SysTimeMilli != 0)
 					{
@@ -320,7 +319,7 @@ public class MainMatchmaker : MonoBehaviour
 						print(Xavier.SysTimeMilli);
 						print(Xavier.SysTimeSecNOW);
 						print(Xavier.SysTimeMilliNOW);
-						print(Xavier.SysTimeSecNOW + (float)Xavier.SysTimeMilliNOW * 0.001f - ((float)Xavier.SysTimeSec + (float)Xavier.SysTimeMilli * 0.001f));
+						print(Xavier.SysTimeSecNOW + Xavier.SysTimeMilliNOW * 0.001f - (Xavier.SysTimeSec + Xavier.SysTimeMilli * 0.001f));
 						print(Xavier.LastTimeSec + "   " + Time.time);
 					}
 					else
@@ -1382,12 +1381,12 @@ public class MainMatchmaker : MonoBehaviour
 		tint = GUI.color;
 		tint.a = JoinTextAlpha;
 		GUI.color = tint;
-		GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, (float)Screen.height / 4.5f + 2f, 500f, 40f), JoinText);
+		GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2 + 2, Screen.height / 4.5f + 2f, 500f, 40f), JoinText);
 		GUI.color = colorW;
 		tint = GUI.color;
 		tint.a = JoinTextAlpha;
 		GUI.color = tint;
-		GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, (float)Screen.height / 4.5f, 500f, 40f), JoinText);
+		GUI.Label(new Rect(Screen.width / 2 - NameWidth / 2, Screen.height / 4.5f, 500f, 40f), JoinText);
 		tint = GUI.color;
 		tint.a = 1f;
 		GUI.color = tint;
@@ -1397,7 +1396,7 @@ public class MainMatchmaker : MonoBehaviour
 		tint = GUI.color;
 		tint.a = AnnouncerTextAlpha;
 		GUI.color = tint;
-		GUI.DrawTexture(new Rect((float)Screen.width / 2f - 512f * AnnouncerScale / 2f, (float)Screen.height / 3.4f + 20f - 128f * AnnouncerScale / 2f, 512f * AnnouncerScale, 128f * AnnouncerScale), kill_img, ScaleMode.StretchToFill, true);
+		GUI.DrawTexture(new Rect(Screen.width / 2f - 512f * AnnouncerScale / 2f, Screen.height / 3.4f + 20f - 128f * AnnouncerScale / 2f, 512f * AnnouncerScale, 128f * AnnouncerScale), kill_img, ScaleMode.StretchToFill, true);
 		tint = GUI.color;
 		tint.a = 1f;
 		GUI.color = tint;
