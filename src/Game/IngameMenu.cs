@@ -133,8 +133,7 @@ public class IngameMenu : MonoBehaviour {
 				SetGUIAlpha(XAlphaRight);
 				GUI.Label(new Rect(Screen.width/2+405-NameWidth/2-XUmschalt,Screen.height/2-220+130 ,320,60), "Jump");
 
-				int a = 1;
-				SetBackgroundAlpha(a);
+				SetBackgroundAlpha(1);
 				if(GUI.Button(new Rect(Screen.width/2+406-22-XUmschalt,Screen.height/2-202+10 ,44,44), string.Empty, InputButton1) && INPUT == 0){
 					StartCoroutine(ChangeInput(MainSettings.InputForward,"Forward"));
 					MainSettings.InputForward = KeyCode.None;
@@ -311,8 +310,7 @@ public class IngameMenu : MonoBehaviour {
 				GUI.color = colorW;
 				SetGUIAlpha(XAlphaRight);
 				GUI.Label(new Rect(Screen.width/2+405-NameWidth/2-XUmschalt,Screen.height/2-13-2 ,320,60), "Mousespeed: "+MainSettings.InputMousespeed);
-				a = 1;
-				SetBackgroundAlpha(a);
+				SetBackgroundAlpha(1);
 				GUI.color = colorW;
 				SetGUIAlpha(XAlphaRight);
 				MainSettings.InputMousespeed = (GUI.HorizontalSlider(new Rect(Screen.width/2+317-XUmschalt,Screen.height/2+13 ,180,30), MainSettings.InputMousespeed, 0.0f, 8.0f));
@@ -330,8 +328,7 @@ public class IngameMenu : MonoBehaviour {
 				GUI.color = colorW;
 				SetGUIAlpha(XAlphaRight);
 				GUI.Label(new Rect(Screen.width/2+405-NameWidth/2-XUmschalt,Screen.height/2-13-2+204+25 ,320,60), "Audio Volume: "+MainSettings.InputAudioVolume);
-				a = 1;
-				SetBackgroundAlpha(a);
+				SetBackgroundAlpha(1);
 				GUI.color = colorW;
 				SetGUIAlpha(XAlphaRight);
 				MainSettings.InputAudioVolume = (GUI.HorizontalSlider(new Rect(Screen.width/2+317-XUmschalt,Screen.height/2+13+204+25 ,180,15), MainSettings.InputAudioVolume, 0.0f, 2.0f));
@@ -439,8 +436,7 @@ public class IngameMenu : MonoBehaviour {
 					GUI.Label(new Rect(Screen.width/2+405-NameWidth/2-XUmschalt,Screen.height/2+160-13-2+35 ,320,60), "getDesktop");
 				}
 				
-				a = 0;
-				SetBackgroundAlpha(a);
+				SetBackgroundAlpha(0);
 				
 				if(MainSettings.MouseYinv == 0){
 					GUI.color = colorB;

@@ -217,9 +217,8 @@ public class Player : MonoBehaviour
 		
 		if(Xavier.Groundcollided == 1 && Xavier.jumping == 0){
 			Xavier.jumpspeed = 0;
-			float ybla = groundcoll_script.GroundcollidedPosY + 0.45f;
 			transform.position = new Vector3(transform.position.x, 
-			                                 ybla, 
+			                                 groundcoll_script.GroundcollidedPosY + 0.45f, 
 			                                 transform.position.z);
 		}
 		

@@ -37,9 +37,8 @@ int raufNochmal = -15;
 
 void OnGUI ()
 {
-	int a = 1;
 	Color backColor = GUI.backgroundColor;
-	backColor.a = a;
+	backColor.a = 1;
 	GUI.backgroundColor = backColor;
 
 	GUI.color = new Color(1,1,1, 0.034f);
@@ -138,9 +137,8 @@ void OnGUI ()
 
 
 	
-		a = 0;
 		backColor = GUI.backgroundColor;
-		backColor.a = a;
+		backColor.a = 0;
 		GUI.backgroundColor = backColor;
 		GUI.skin.font = fontBignotSo;
 		GUI.color = new Color(0,0,0, 1);

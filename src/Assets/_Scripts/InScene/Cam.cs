@@ -147,9 +147,8 @@ public class Cam : MonoBehaviour
 					iTween.ScaleTo(nozzle2Target, nozzle2Args);
 					MuzzleColor.a = 1f;
 					WAFFE_InstaModelMuzzle1.GetComponent<Renderer>().material.SetColor("_TintColor", MuzzleColor);
-					float muzzleAngle = 360f * UnityEngine.Random.value;
 					Vector3 muzzleEuler = WAFFE_InstaModelMuzzle1.transform.localEulerAngles;
-					muzzleEuler.x = muzzleAngle;
+					muzzleEuler.x = 360f * UnityEngine.Random.value;
 					WAFFE_InstaModelMuzzle1.transform.localEulerAngles = muzzleEuler;
 					GetComponent<AudioSource>().PlayOneShot(FireSound);
 				}
@@ -162,13 +161,11 @@ public class Cam : MonoBehaviour
 		if (Xavier.LeftMouseDelay != 0f)
 		{
 			Xavier.LeftMouseDelay -= 1.4f * Time.deltaTime;
-			float loaderScaleX = Xavier.LeftMouseDelay / 2f;
 			Vector3 loaderScale = WeaponLoader.transform.localScale;
-			loaderScale.x = loaderScaleX;
+			loaderScale.x = Xavier.LeftMouseDelay / 2f;
 			WeaponLoader.transform.localScale = loaderScale;
-			float loaderScaleZ = Xavier.LeftMouseDelay / 2f;
 			Vector3 loaderScale2 = WeaponLoader.transform.localScale;
-			loaderScale2.z = loaderScaleZ;
+			loaderScale2.z = Xavier.LeftMouseDelay / 2f;
 			WeaponLoader.transform.localScale = loaderScale2;
 			WeaponLoaderColorAlpha = 0.8f - Xavier.LeftMouseDelay;
 			WeaponLoaderColor.a = WeaponLoaderColorAlpha;
@@ -178,13 +175,11 @@ public class Cam : MonoBehaviour
 			if (!(Xavier.LeftMouseDelay > 0f))
 			{
 				Xavier.LeftMouseDelay = 0f;
-				float minScaleX = 0.0001f;
 				Vector3 resetScale = WeaponLoader.transform.localScale;
-				resetScale.x = minScaleX;
+				resetScale.x = 0.0001f;
 				WeaponLoader.transform.localScale = resetScale;
-				float minScaleZ = 0.0001f;
 				Vector3 resetScale2 = WeaponLoader.transform.localScale;
-				resetScale2.z = minScaleZ;
+				resetScale2.z = 0.0001f;
 				WeaponLoader.transform.localScale = resetScale2;
 			}
 		}
@@ -225,9 +220,8 @@ public class Cam : MonoBehaviour
 		if (IsDeath == 0)
 		{
 			dummy.transform.Rotate(0f, Input.GetAxis("Mouse X") * MainSettings.InputMousespeed, 0f, Space.Self);
-			float yaw = dummy.transform.eulerAngles.y;
 			Vector3 eulerAngles = base.transform.eulerAngles;
-			eulerAngles.y = yaw;
+			eulerAngles.y = dummy.transform.eulerAngles.y;
 			base.transform.eulerAngles = eulerAngles;
 			if (MainSettings.MouseYinv == 0)
 			{
@@ -245,9 +239,8 @@ public class Cam : MonoBehaviour
 			{
 				rotateV = -89f;
 			}
-			float pitch = rotateV;
 			Vector3 eulerAngles2 = base.transform.eulerAngles;
-			eulerAngles2.x = pitch;
+			eulerAngles2.x = rotateV;
 			base.transform.eulerAngles = eulerAngles2;
 		}
 		if (Xavier.LeftMouse && Xavier.MatchFinish == 0 && Physics.Raycast(base.transform.position, base.transform.TransformDirection(new Vector3(0, 0, 21)), out hit, 100f, 9))
@@ -276,67 +269,57 @@ public class Cam : MonoBehaviour
 				BulletShooter.transform.rotation = Quaternion.LookRotation(-hit.normal);
 			}
 		}
-		float followZ = Mathf.Lerp(base.transform.position.z, dummy.transform.position.z, 12f * Time.deltaTime);
 		Vector3 position = base.transform.position;
-		position.z = followZ;
+		position.z = Mathf.Lerp(base.transform.position.z, dummy.transform.position.z, 12f * Time.deltaTime);
 		base.transform.position = position;
-		float followY = Mathf.Lerp(base.transform.position.y, dummy.transform.position.y + 0.45f, 12f * Time.deltaTime);
 		Vector3 position2 = base.transform.position;
-		position2.y = followY;
+		position2.y = Mathf.Lerp(base.transform.position.y, dummy.transform.position.y + 0.45f, 12f * Time.deltaTime);
 		base.transform.position = position2;
-		float followX = Mathf.Lerp(base.transform.position.x, dummy.transform.position.x, 12f * Time.deltaTime);
 		Vector3 position3 = base.transform.position;
-		position3.x = followX;
+		position3.x = Mathf.Lerp(base.transform.position.x, dummy.transform.position.x, 12f * Time.deltaTime);
 		base.transform.position = position3;
 	}
 
 	public virtual void LateUpdate()
 	{
 		WaffeInstaDummy.transform.rotation = base.transform.rotation;
-		float y = base.transform.position.y;
 		Vector3 position = WaffeInstaDummy.transform.position;
-		position.y = y;
+		position.y = base.transform.position.y;
 		WaffeInstaDummy.transform.position = position;
 		if (Player.Mforward)
 		{
-			float a = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.z, -0.08f, 5f * Time.deltaTime);
 			Vector3 localPosition = WaffeInstaDummy.transform.localPosition;
-			localPosition.z = a;
+			localPosition.z = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.z, -0.08f, 5f * Time.deltaTime);
 			WaffeInstaDummy.transform.localPosition = localPosition;
 		}
 		else if (Player.Mback)
 		{
-			float a2 = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.z, 0.08f, 5f * Time.deltaTime);
 			Vector3 localPosition2 = WaffeInstaDummy.transform.localPosition;
-			localPosition2.z = a2;
+			localPosition2.z = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.z, 0.08f, 5f * Time.deltaTime);
 			WaffeInstaDummy.transform.localPosition = localPosition2;
 		}
 		else if (!Player.Mback && !Player.Mforward)
 		{
-			float a3 = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.z, 0f, 5f * Time.deltaTime);
 			Vector3 localPosition3 = WaffeInstaDummy.transform.localPosition;
-			localPosition3.z = a3;
+			localPosition3.z = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.z, 0f, 5f * Time.deltaTime);
 			WaffeInstaDummy.transform.localPosition = localPosition3;
 		}
 		if (Player.Mleft)
 		{
-			float a4 = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.x, 0.08f, 5f * Time.deltaTime);
 			Vector3 localPosition4 = WaffeInstaDummy.transform.localPosition;
-			localPosition4.x = a4;
+			localPosition4.x = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.x, 0.08f, 5f * Time.deltaTime);
 			WaffeInstaDummy.transform.localPosition = localPosition4;
 		}
 		else if (Player.Mright)
 		{
-			float a5 = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.x, -0.08f, 5f * Time.deltaTime);
 			Vector3 localPosition5 = WaffeInstaDummy.transform.localPosition;
-			localPosition5.x = a5;
+			localPosition5.x = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.x, -0.08f, 5f * Time.deltaTime);
 			WaffeInstaDummy.transform.localPosition = localPosition5;
 		}
 		else if (!Player.Mleft && !Player.Mright)
 		{
-			float a6 = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.x, 0f, 5f * Time.deltaTime);
 			Vector3 localPosition6 = WaffeInstaDummy.transform.localPosition;
-			localPosition6.x = a6;
+			localPosition6.x = Mathf.Lerp(WaffeInstaDummy.transform.localPosition.x, 0f, 5f * Time.deltaTime);
 			WaffeInstaDummy.transform.localPosition = localPosition6;
 		}
 	}

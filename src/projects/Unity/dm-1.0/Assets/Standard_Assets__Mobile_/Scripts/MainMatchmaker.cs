@@ -230,12 +230,12 @@ public class MainMatchmaker : MonoBehaviour
 		Xavier.SysTimeMilliNOW = 0;
 		Xavier.ErrorCount = 0;
 		HighScoresJava.GetDatas = 1;
-		float num = UnityEngine.Random.value;
-		if (!(num > 0.33f))
+		float mapRoll = UnityEngine.Random.value;
+		if (!(mapRoll > 0.33f))
 		{
 			Xavier.WhatMapToStart = "DM-RoomV4";
 		}
-		else if (!(num < 0.66f))
+		else if (!(mapRoll < 0.66f))
 		{
 			Xavier.WhatMapToStart = "DM-UbahnV1";
 		}
@@ -244,7 +244,7 @@ public class MainMatchmaker : MonoBehaviour
 			Xavier.WhatMapToStart = "DM-CryoV1";
 		}
 		print(Xavier.WhatMapToStart);
-		print(num);
+		print(mapRoll);
 		Xavier.Pname = PlayerName.Name;
 		Pchat = string.Empty;
 		if (PlayerPrefs.GetInt("NEWSettings") != 1)
@@ -1784,40 +1784,40 @@ public class MainMatchmaker : MonoBehaviour
 		print(P6name + "   " + P6Pos);
 		if (Xavier.IsPrivateGame == 0)
 		{
-			string text = string.Empty;
+			string myName = string.Empty;
 			if (PhotonNetwork.player.ID.ToString() == P1name.Split(","[0])[0])
 			{
-				text = P1name.Split(","[0])[4];
+				myName = P1name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P1Pos;
 			}
 			if (PhotonNetwork.player.ID.ToString() == P2name.Split(","[0])[0])
 			{
-				text = P2name.Split(","[0])[4];
+				myName = P2name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P2Pos;
 			}
 			if (PhotonNetwork.player.ID.ToString() == P3name.Split(","[0])[0])
 			{
-				text = P3name.Split(","[0])[4];
+				myName = P3name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P3Pos;
 			}
 			if (PhotonNetwork.player.ID.ToString() == P4name.Split(","[0])[0])
 			{
-				text = P4name.Split(","[0])[4];
+				myName = P4name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P4Pos;
 			}
 			if (PhotonNetwork.player.ID.ToString() == P5name.Split(","[0])[0])
 			{
-				text = P5name.Split(","[0])[4];
+				myName = P5name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P5Pos;
 			}
 			if (PhotonNetwork.player.ID.ToString() == P6name.Split(","[0])[0])
 			{
-				text = P6name.Split(","[0])[4];
+				myName = P6name.Split(","[0])[4];
 				HighScoresJava.PLAYERPLACE = P6Pos;
 			}
 			if (Xavier.Spectate != 1)
 			{
-				HighScoresJava.PLAYERTOUPDATE = text;
+				HighScoresJava.PLAYERTOUPDATE = myName;
 				HighScoresJava.UPDATESCORES = 1;
 			}
 		}
