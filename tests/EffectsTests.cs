@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 21: each effect run by the engine where its script sits (example/Scenes.cs), cloned as the game clones it.
+// Each effect run by the engine where its script sits (example/Scenes.cs), cloned as the game clones it.
 public class EffectsTests
 {
 	static readonly Color Winner = new Color(0.2f, 0.4f, 0.6f, 1f);

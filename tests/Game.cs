@@ -1,5 +1,5 @@
 // The tests' way into the game: a fresh world with the example's scenes, START built behind the site lock
-// (its KongSiteLock destroyed before the first frame, as DESIGN.md asks of tests and tries).
+// (its KongSiteLock destroyed before the first frame: tests begin behind the lock).
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -61,7 +61,7 @@ static class Game
 
 static class Play
 {
-	// The opened menu with its server list done (job 1's test covers that path) and the region chosen.
+	// The opened menu with its server list done (the server-list test covers that path) and the region chosen.
 	public static void ServerListDone(string region = "US")
 	{
 		MainMatchmaker.getServerDatas = 7;
@@ -70,7 +70,7 @@ static class Play
 		Host.Step();
 	}
 
-	// PLAY! clicked; true once the map and the local player are in (job 2's path).
+	// PLAY! clicked; true once the map and the local player are in (the ranked game's path).
 	public static bool Join()
 	{
 		Game.Click("PLAY!");

@@ -1,4 +1,4 @@
-// Jobs 12-15, 17, 18 of DESIGN.md: other players, scoreboard, match, map vote, kill streaks, chat.
+// Other players, scoreboard, match, map vote, kill streaks, chat.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

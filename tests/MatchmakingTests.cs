@@ -1,4 +1,4 @@
-// Jobs 1, 2, 3 and 19: the menu's server list, ranked and private games, the in-game menu's Disconnect.
+// The menu's server list, ranked and private games, the in-game menu's Disconnect.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -10,7 +10,7 @@ public class MatchmakingTests
 	const string EU = "app-eu.exitgamescloud.com";
 	const string JP = "app-asia.exitgamescloud.com";
 
-	// The menu with its server list done (job 1's test covers that path) and the region chosen.
+	// The menu with its server list done (the server-list test covers that path) and the region chosen.
 	static void Menu(string region)
 	{
 		Game.StartMenu();

@@ -1,4 +1,4 @@
-// Jobs 9, 10, 11, 20 and 23: the local player's movement and look, shooting, death and respawn, the HUD
+// The local player's movement and look, shooting, death and respawn, the HUD
 // and the speed check, driven by keys, mouse and other players' PhotonClients.
 using System;
 using System.Threading;

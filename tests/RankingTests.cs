@@ -7,7 +7,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6 and 16: the Ranking panel and the ranked stats, through HighScoresJava against the highscore server
+// The Ranking panel and the ranked stats, through HighScoresJava against the highscore server
 // stand-in, with the page answering Kongregate's initAPI as PlayerName asks.
 public class RankingTests
 {
@@ -159,7 +159,7 @@ public class RankingTests
 			PhotonClient bob = PhotonClient.Join("app-us.exitgamescloud.com", PhotonNetwork.room.name, "2,1,0,0,bob");
 			// Warmup ends at 2 players: a game played for the player.
 			Assert.True(Wait(delegate { return x.Warmup == 0 && Ask(port, "player?name=alice") == "2|1|1"; }, 2f));
-			// The player reaches 30 kills (job 14's finish): a win, and the winner's stats go to everyone.
+			// The player reaches 30 kills (the match's finish): a win, and the winner's stats go to everyone.
 			Assert.StartsWith(PhotonNetwork.player.ID + ",", x.Player1Name);
 			x.Player1Kills = 30;
 			Assert.True(Game.Until(delegate { return x.ShowFinalScores == 1; }, 6f));
