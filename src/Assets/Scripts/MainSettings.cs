@@ -1178,42 +1178,42 @@ if(WhatKey=="Chat"){InputChat=KeyB4;}
 	
   public virtual   IEnumerator  PingServers (){
 			 	float timer = 0f;
-				Ping googPing = new Ping ("203.0.113.10");
-			    while (!googPing.isDone && timer <= 4f) {
+				Ping ping = new Ping ("203.0.113.10");
+			    while (!ping.isDone && timer <= 4f) {
 			        yield return null;
 			        pinging = 0;
 			        timer += Time.deltaTime;
 			    }
-			    if (googPing.time != -1) {
-			        PingUS = googPing.time;
+			    if (ping.time != -1) {
+			        PingUS = ping.time;
 			    } else {
 			        PingUS = 999;
 			    }
 			    
 			     pinging = 0;
 			     timer = 0f;
-			    googPing = new Ping ("203.0.113.20");
-			    while (!googPing.isDone && timer <= 4f) {
+			    ping = new Ping ("203.0.113.20");
+			    while (!ping.isDone && timer <= 4f) {
 			        yield return null;
 			        pinging = 0;
 			        timer += Time.deltaTime;
 			    }
-			    if (googPing.time != -1) {
-			        PingEU = googPing.time;
+			    if (ping.time != -1) {
+			        PingEU = ping.time;
 			    } else {
 			        PingEU = 999;
 			    }
 			    
 			     pinging = 0;
 			     timer = 0f;
-			       googPing = new Ping ("203.0.113.30");
-			    while (!googPing.isDone && timer <= 4f) {
+			       ping = new Ping ("203.0.113.30");
+			    while (!ping.isDone && timer <= 4f) {
 			        yield return null;
 			        pinging = 0;
 			        timer += Time.deltaTime;
 			    }
-			    if (googPing.time != -1) {
-			        PingJP = googPing.time;
+			    if (ping.time != -1) {
+			        PingJP = ping.time;
 			    } else {
 			        PingJP = 999;
 			    }
